@@ -1,0 +1,7 @@
+namespace Parser
+{
+    class SingletonUI
+    {
+        
+    }
+}

@@ -1,0 +1,13 @@
+namespace SYVEZA.CommitParser
+{
+    /// <summary>
+    /// Empty placeholder that does not derive from CommonCommitParser.
+    /// </summary>
+    public class CVSCommitParser
+    {
+        public CVSCommitParser()
+        {
+
+        }
+    }
+}
