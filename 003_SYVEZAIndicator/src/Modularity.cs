@@ -270,7 +270,7 @@ namespace SYVEZA.Indicator
                                 )
                     {
                         int iCountOfPubMemb = 0;
-                        if (SpecificDataQuery.GetCountOfPublicMembersOfType(row["TargetID"].ToString(), ref iCountOfPubMemb))
+                        if (SpecificDataQuery.GetCountOfPublicMembersOfType(row["TargetID"].ToString(), out iCountOfPubMemb))
                         {
 
                             dWeight = (double)iCountOfPubMemb;

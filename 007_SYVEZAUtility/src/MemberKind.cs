@@ -9,6 +9,8 @@ namespace SYVEZA.Utility
         Method,
         Field,
         Property,
-        Event
+        Event,
+        Constructor,
+        EnumValue
     }
 }

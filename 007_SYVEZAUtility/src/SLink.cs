@@ -13,7 +13,9 @@ namespace SYVEZA.Utility
         FieldRead,
         FieldWrite,
         FunctionPointer,
-        ReturnTypeLink
+        ReturnTypeLink,
+        CompoundNaryLink_Include,
+        CompoundNaryLink_FlatInterfaceAllUses
     }
     
     /// <summary>
