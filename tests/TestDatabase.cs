@@ -74,9 +74,10 @@ namespace SYVEZA.Tests
         /// <summary>
         /// Project "Shop" of user 1: Shop.dll holds Cart (Add, items) and Item, Data.dll holds Repo
         /// (Save) and IRepo. Add calls Item and Save, Item inherits Cart, Cart inherits Repo, Repo
-        /// implements IRepo. IDs are offset by 100 per project.
+        /// implements IRepo; bWithCache adds Cache, called by Save and inheriting Repo. IDs are
+        /// offset by 100 per project.
         /// </summary>
-        public string StoreShop(string strVersion)
+        public string StoreShop(string strVersion, bool bWithCache = false)
         {
             // ProjectStructure keeps its data while the ProjectID stays the same, so every project
             // stored by the tests gets an ID of its own.
@@ -99,6 +100,12 @@ namespace SYVEZA.Tests
             Link(o + 3, iPID, o + 6, o + 5, "InheritsFrom");
             Link(o + 4, iPID, o + 5, o + 7, "InheritsFrom");
             Link(o + 5, iPID, o + 7, o + 8, "Implements");
+            if (bWithCache)
+            {
+                Node(o + 12, iPID, "Class", "Data.dll/Data/Cache", o + 4);
+                Link(o + 6, iPID, o + 10, o + 12, "Calls");
+                Link(o + 7, iPID, o + 12, o + 7, "InheritsFrom");
+            }
             return iPID.ToString();
         }
 

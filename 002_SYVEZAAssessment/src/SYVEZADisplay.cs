@@ -154,7 +154,7 @@ namespace SYVEZA.Assessment
                             ProjectStructure.GetInstance().ProjectID = strProjectID;
                             Modularity modularity = new Modularity(false, false);
                             double dWSMSystem = 0;
-                            bool flag = modularity.CalcSystemWSM(ref dWSMSystem);
+                            bool flag = modularity.CalcSystemWSM(out dWSMSystem);
                             // The averages use float division. For example, 40 types over 8
                             // assemblies gives "5.0000". A zero count does not throw; it gives
                             // Infinity or NaN.
@@ -186,7 +186,7 @@ namespace SYVEZA.Assessment
                     ProjectStructure.GetInstance().ProjectID = strProjectID;
                     Modularity modularity = new Modularity(false, false);
                     double dWSMSystem = 0;
-                    bool flag = modularity.CalcSystemWSM(ref dWSMSystem);
+                    bool flag = modularity.CalcSystemWSM(out dWSMSystem);
                     string[] strRow = {this.comboBoxProject.SelectedItem.ToString(), 
                                       this.comboBoxVersion.SelectedItem.ToString(), 
                                       strProjectID,
@@ -318,7 +318,7 @@ namespace SYVEZA.Assessment
                 ProjectStructure.GetInstance().ProjectID = strProjectID;
                 Modularity modularity = new Modularity(false, false);
                 ArrayList arrDITNodes = new ArrayList();
-                modularity.CalcDITNode(ref arrDITNodes);
+                modularity.CalcDITNode(out arrDITNodes);
                 // DITS is the whole-system value derived from the DIT nodes collected just above.
                 // It is stored as an integer.
                 int dDITS = modularity.GetDITOfWholeSystem(arrDITNodes);
@@ -382,7 +382,7 @@ namespace SYVEZA.Assessment
                 double dCa = 0;
                 ArrayList arrCaCe = new ArrayList();
                 bool flag = false;
-                flag = modularity.CalcAfferentCouplings(ref arrCaCe);
+                flag = modularity.CalcAfferentCouplings(out arrCaCe);
                 foreach (AssemblyDependency
                         ad in arrCaCe)
                 {
@@ -394,7 +394,7 @@ namespace SYVEZA.Assessment
                 double dCe = 0;
                 ArrayList arrCE = new ArrayList();
                 bool flag2 = false;
-                flag2 = modularity.CalcEfferentCouplings(ref arrCE);
+                flag2 = modularity.CalcEfferentCouplings(out arrCE);
                 foreach (AssemblyDependency
                        ad in arrCE)
                 {
@@ -414,6 +414,11 @@ namespace SYVEZA.Assessment
 
         private void btnExport_Click(object sender, EventArgs e)
         {
+            SYVEZAExcel excel = new SYVEZAExcel();
+            excel.FilePath = @"E:\02SYVEZA\SYVEZAMetricsResults\" + comboBoxProject.SelectedItem.ToString() + "_" + comboBoxMetric.SelectedItem.ToString() + ".xlsx";
+            excel.SaveDataToNewSheet(comboBoxMetric.SelectedItem.ToString(), this.dataGridView);
+            excel.SaveAs();
+            excel.Close();
         }
 
         private void comboBoxVersion_SelectedIndexChanged(object sender, EventArgs e)
@@ -468,7 +473,7 @@ namespace SYVEZA.Assessment
         {
             // This returns early so that the current metric list is kept and only "ALL" is
             // selected in it.
-            if (cbGranularity.SelectedItem.ToString() == SoftwareGranularity.All.ToString())
+            if (cbGranularity.SelectedItem.ToString() == SoftwareGranularity.ALL.ToString())
             {
                 this.comboBoxMetric.SelectedItem = "ALL";
                 return;
@@ -520,7 +525,7 @@ namespace SYVEZA.Assessment
             int index = 0;
             index = e.RowIndex + 1;
             String rowNumber = index.ToString();
-            e.Graphics.DrawString(rowNumber, e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
+            e.Graphics.DrawString(rowNumber, e.InheritedRowStyle.Font ?? this.dataGridView.Font, b, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
         }
 
         /// <summary>
@@ -573,7 +578,7 @@ namespace SYVEZA.Assessment
                     ModularityInterPackage mip = new ModularityInterPackage();
                     //System-wise WSM
                     double dWSMSystem = 0;
-                    bool flag = modularity.CalcSystemWSM(ref dWSMSystem);
+                    bool flag = modularity.CalcSystemWSM(out dWSMSystem);
                     contents[iRowNo, 0] = this.comboBoxProject.SelectedItem.ToString();
                     contents[iRowNo, 1] = strVersion;
                     contents[iRowNo, 2] = strProjectID;

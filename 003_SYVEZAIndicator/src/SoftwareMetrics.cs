@@ -82,13 +82,13 @@ namespace SYVEZA.Indicator
     ///IPGF	Global Fault Propagation Probability	软件系统的全局故障传播概率	同IIPE
     ///IIPUE	inter-component incompatibility probability	组件之间具有潜在接口不兼容性的概率	组件之间具有潜在的接口不兼容性的概率，反应了不同组件之间的服务需求和提供之间的兼容性。取值范围[0,1]，值越大代表兼容性越差，则故障传播越容易
     /// </summary>
-    public enum SystemMetric { SM, DITS, IIPU, IIPE, IPCI, IIPUD, IIPED, IPGF, IIPUE };
+    public enum SystemMetric { SM, WSM, DITS, IIPU, IIPE, IPCI, IIPUD, IIPED, IPGF, PF, IIPUE };
 
     /// <summary>
     /// CBO-PMC(Probability of Misusing Class) -- 两个类型直接相差其所包含方法的权重
     /// CBO-ICTD(Inter-class Type Dependency) -- 类型之间的类型权重
     /// </summary>
-    public enum CouplingMetricType { CSBT, PMC, ICTD, CTD };//类级(封装级)软件度量指标
+    public enum CouplingMetricType { CSBT, PMC, ICTD, CTD, SYVEZAMeasures, LinkedMeasures, NAIMeasures, NSIMeasures };//类级(封装级)软件度量指标
 
     /// <summary>
     /// 计算CaCe(Afferent&Efferent Couplings) -- 在ATD中可以手动添加到计算列表
@@ -100,7 +100,7 @@ namespace SYVEZA.Indicator
     ///ICAD	Inheritance Coupling between Assemblies	非父子类assembly之间的继承关系	量化了作为继承连结的晶体结构的软件机理连结，反应了软件连结之间的反应。
     ///CAD	Call & Argument Datum Dependency between Assemblies	直接父子类assembly之间的call& Argument依赖	相对于DITA和ICAD分别量化了软件连结中的连结间联系和非连结间的耦合性的传递，它则是量化了软件连结中由于引用产生的联系，表征了软件连结中高层为了维持其特有的功能而引用低层所附加的相干属性。
     /// </summary>
-    public enum CouplingMetricAssembly { CaCe, CSBA, PTA , DITA, ICAD, CAD};
+    public enum CouplingMetricAssembly { CaCe, CSBA, PTA , DITA, ICAD, CAD, SYVEZAMeasures, LinkedMeasures, NAIMeasures, NSIMeasures, NSIWCMeasures, NSDAStable};
 
     /// <summary>
     /// 大粒度(第一层)内聚性计算方法：暂用LCOC
@@ -112,6 +112,6 @@ namespace SYVEZA.Indicator
     /// </summary>
     public enum CohesionMetricType { LCOM, PLCT };//类级(封装级)软件度量指标
 
-    public enum SoftwareGranularity {System_as_a_whole, System_Assembly, System_Assembly_Type, ALL};
+    public enum SoftwareGranularity {System, Assemblage, Component, ALL};
 
 }

@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace SYVEZA.Tests
+{
+    /// <summary>
+    /// Drives a form as a user does, without showing it: reads its controls and calls its event
+    /// handlers. Message boxes shown meanwhile are closed and their texts kept in Messages.
+    /// </summary>
+    public class FormDriver
+    {
+        private readonly object form;
+        public List<string> Messages = new List<string>();
+
+        public FormDriver(object form)
+        {
+            this.form = form;
+        }
+
+        public T Get<T>(string strField)
+        {
+            return (T)Field(form.GetType(), strField).GetValue(form);
+        }
+
+        private static FieldInfo Field(Type type, string strField)
+        {
+            for (; type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(strField, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                {
+                    return field;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>Calls handler(sender, e), keeping the texts of the message boxes it shows.</summary>
+        public void Click(string strHandler, EventArgs e = null)
+        {
+            Messages.AddRange(CloseMessageBoxes(() => form.GetType().GetMethod(strHandler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(form, new object[] { null, e ?? EventArgs.Empty })));
+        }
+
+        /// <summary>Runs action, closing each message box it shows; returns their texts.</summary>
+        public static List<string> CloseMessageBoxes(Action action)
+        {
+            List<string> arrTexts = new List<string>();
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form open in new List<Form>(Application.OpenForms.Cast<Form>()))
+                {
+                    if (open.GetType().Name == "MessageBoxForm")
+                    {
+                        FieldInfo text = Field(open.GetType(), "msgbox_text");
+                        arrTexts.Add(text != null ? (string)text.GetValue(open) : open.Text);
+                        open.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return arrTexts;
+        }
+    }
+}
