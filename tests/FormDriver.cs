@@ -38,23 +38,40 @@ namespace SYVEZA.Tests
             return null;
         }
 
-        /// <summary>Calls handler(sender, e), keeping the texts of the message boxes it shows.</summary>
-        public void Click(string strHandler, EventArgs e = null)
+        /// <summary>
+        /// Calls handler(sender, e), keeping the texts of the message boxes it shows; other dialogs
+        /// it opens are handed to onDialog.
+        /// </summary>
+        public void Click(string strHandler, Action<Form> onDialog = null)
         {
             Messages.AddRange(CloseMessageBoxes(() => form.GetType().GetMethod(strHandler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Invoke(form, new object[] { null, e ?? EventArgs.Empty })));
+                .Invoke(form, new object[] { null, EventArgs.Empty }), onDialog));
         }
 
-        /// <summary>Runs action, closing each message box it shows; returns their texts.</summary>
-        public static List<string> CloseMessageBoxes(Action action)
+        public static void PerformClick(Form dialog, string strButton)
+        {
+            ((Button)dialog.Controls.Find(strButton, true)[0]).PerformClick();
+        }
+
+        /// <summary>
+        /// Runs action, closing each message box it shows and handing each other dialog once to
+        /// onDialog; returns the message boxes' texts.
+        /// </summary>
+        public static List<string> CloseMessageBoxes(Action action, Action<Form> onDialog = null)
         {
             List<string> arrTexts = new List<string>();
+            HashSet<Form> handled = new HashSet<Form>();
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += delegate
             {
                 foreach (Form open in new List<Form>(Application.OpenForms.Cast<Form>()))
                 {
-                    if (open.GetType().Name == "MessageBoxForm")
+                    if (open.Modal && onDialog != null && open.GetType().Name != "MessageBoxForm" && handled.Add(open))
+                    {
+                        // Run after this tick, so that the dialogs it opens get ticks of their own.
+                        open.BeginInvoke(onDialog, open);
+                    }
+                    else if (open.GetType().Name == "MessageBoxForm")
                     {
                         FieldInfo text = Field(open.GetType(), "msgbox_text");
                         arrTexts.Add(text != null ? (string)text.GetValue(open) : open.Text);

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using SYVEZA.DbHandler;
 using Xunit;
@@ -32,6 +33,16 @@ namespace SYVEZA.Tests
                     Assert.True(MsAccess.GetInstance().ExecuteSQL(strStatement));
                 }
             }
+        }
+
+        /// <summary>Reopens the file (a program may have closed it) and reads a query's rows.</summary>
+        public DataTable Query(string strSQL)
+        {
+            MsAccess.GetInstance().FilePath = FilePath;
+            Assert.True(MsAccess.GetInstance().Open());
+            DataSet dsResult = new DataSet();
+            Assert.True(MsAccess.GetInstance().ExecuteSQL(strSQL, ref dsResult));
+            return dsResult.Tables[0];
         }
 
         public void Insert(string strTable, params object[] arrValues)

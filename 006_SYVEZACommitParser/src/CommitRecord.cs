@@ -54,6 +54,17 @@ namespace SYVEZA.CommitParser
     }
 
     /// <summary>
+    /// The action on a changed path, as the SVN log names it.
+    /// </summary>
+    public enum CommitFileActionEnum
+    {
+        Added,
+        Modified,
+        Deleted,
+        Replaced
+    }
+
+    /// <summary>
     /// One path touched by a commit. CopyFromPath and CopyFromRevision only carry meaning when the
     /// change was a copy; otherwise they keep their defaults of null and 0.
     /// </summary>

@@ -1,5 +1,5 @@
 using System.Collections;
-using SYVEZAIndicator;
+using SYVEZA.Indicator;
 
 namespace SYVEZA.CommitParser
 {

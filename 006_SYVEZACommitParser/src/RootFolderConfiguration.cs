@@ -62,7 +62,7 @@ namespace SYVEZA.CommitParser
             ind = e.RowIndex + 1;
             string t = ind.ToString();
             // The 15 and 5 pixel offsets place the number inside the row header.
-            e.Graphics.DrawString(t, e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
+            e.Graphics.DrawString(t, e.InheritedRowStyle.Font ?? this.dataGridRootFolders.Font, b, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
         }
 
         private void btnOK_Click(object sender, EventArgs e)

@@ -50,7 +50,7 @@ namespace SYVEZA.CommitParser
                 {
                     SYVEZA.DataQuery.Commit.RootFolder.DBPath = DBPath;
                     bool bResult = SYVEZA.DataQuery.Commit.RootFolder.GetRootFolders(PID, ProjectName,
-                        DataQuery.Commit.RootFolderKind.Source, out _arrSourceRootFolderPaths);
+                        DataQuery.Commit.RootFolderKind.SourceRoot, out _arrSourceRootFolderPaths);
                     // The PID is recorded only on a successful query, so a failed lookup is
                     // retried on the next access instead of being cached.
                     if (bResult)
@@ -70,7 +70,7 @@ namespace SYVEZA.CommitParser
                 {
                     SYVEZA.DataQuery.Commit.RootFolder.DBPath = DBPath;
                     bool bResult = SYVEZA.DataQuery.Commit.RootFolder.GetRootFolders(PID, ProjectName,
-                        DataQuery.Commit.RootFolderKind.Test, out _arrTestRootFolderPaths);
+                        DataQuery.Commit.RootFolderKind.TestRoot, out _arrTestRootFolderPaths);
                     if (bResult)
                         m_strTestPID = PID;
                 }
@@ -88,7 +88,7 @@ namespace SYVEZA.CommitParser
                 {
                     SYVEZA.DataQuery.Commit.RootFolder.DBPath = DBPath;
                     bool bResult = SYVEZA.DataQuery.Commit.RootFolder.GetRootFolders(PID, ProjectName,
-                        DataQuery.Commit.RootFolderKind.Example, out _arrExampleRootFolderPaths);
+                        DataQuery.Commit.RootFolderKind.ExampleRoot, out _arrExampleRootFolderPaths);
                     if (bResult)
                         m_strExamplePID = PID;
                 }
@@ -424,7 +424,7 @@ namespace SYVEZA.CommitParser
                 foreach (CommitFileChange cfc in cr.FileList)
                 {
                     string strAssemblyFolder;
-                    if (GetAssemblyFolderOfFile(cfc.FilePath, out strAssemblyFolder))
+                    if (GetAssemblyFolderOfFile(cfc.FilePath, out strAssemblyFolder) && strAssemblyFolder.Length > 0)
                     {
                         if (!arrAssemblyFolders.Contains(strAssemblyFolder))
                             arrAssemblyFolders.Add(strAssemblyFolder);
@@ -533,8 +533,8 @@ namespace SYVEZA.CommitParser
                 foreach (string folder in arrAssemblyFolders)
                 {
                     //将包含tests、test的组件文件夹名称定义为测试代码目录
-                    if (folder.ToLower().LastIndexOf("tests/") == folder.Length - "tests/".Length ||
-                        folder.ToLower().LastIndexOf("test/") == folder.Length - "test/".Length ||
+                    if (folder.ToLower().EndsWith("tests/") ||
+                        folder.ToLower().EndsWith("test/") ||
                         folder.ToLower().Contains(".tests")||folder.ToLower().Contains("tests.")||folder.ToLower().Contains(".test") || folder.ToLower().Contains("test."))
                         arrTestRootFolders.Add(folder);
                 }
@@ -545,8 +545,8 @@ namespace SYVEZA.CommitParser
             {
                 foreach (string folder in arrSlnFolder)
                 {
-                    if (folder.ToLower().LastIndexOf("tests/") == folder.Length - "tests/".Length ||
-                        folder.ToLower().LastIndexOf("test/") == folder.Length - "test/".Length ||
+                    if (folder.ToLower().EndsWith("tests/") ||
+                        folder.ToLower().EndsWith("test/") ||
                         folder.ToLower().Contains(".tests") || folder.ToLower().Contains("tests.") || folder.ToLower().Contains(".test") || folder.ToLower().Contains("test."))
                         arrTestRootFolders.Add(folder);
                 }
@@ -568,12 +568,12 @@ namespace SYVEZA.CommitParser
                 foreach (string folder in arrAssemblyFolders)
                 {
                     //将包含examples、example的组件文件夹名称定义为实例代码目录
-                    if (folder.ToLower().LastIndexOf("examples/") == folder.Length - "examples/".Length ||
-                        folder.ToLower().LastIndexOf("example/") == folder.Length - "example/".Length ||
-                        folder.ToLower().LastIndexOf("demo/") == folder.Length - "demo/".Length ||
-                        folder.ToLower().LastIndexOf("demos/") == folder.Length - "demos/".Length ||
-                        folder.ToLower().LastIndexOf("samples/") == folder.Length - "samples/".Length ||
-                        folder.ToLower().LastIndexOf("sample/") == folder.Length - "sample/".Length ||
+                    if (folder.ToLower().EndsWith("examples/") ||
+                        folder.ToLower().EndsWith("example/") ||
+                        folder.ToLower().EndsWith("demo/") ||
+                        folder.ToLower().EndsWith("demos/") ||
+                        folder.ToLower().EndsWith("samples/") ||
+                        folder.ToLower().EndsWith("sample/") ||
                         folder.ToLower().Contains(".examples") || folder.ToLower().Contains("examples.") ||
                         folder.ToLower().Contains(".example") || folder.ToLower().Contains("example.") ||
                         folder.ToLower().Contains(".demo") || folder.ToLower().Contains("demo.") ||
@@ -589,12 +589,12 @@ namespace SYVEZA.CommitParser
             {
                 foreach (string folder in arrSlnFolder)
                 {
-                    if (folder.ToLower().LastIndexOf("examples/") == folder.Length - "examples/".Length ||
-                        folder.ToLower().LastIndexOf("example/") == folder.Length - "example/".Length ||
-                        folder.ToLower().LastIndexOf("demo/") == folder.Length - "demo/".Length ||
-                        folder.ToLower().LastIndexOf("demos/") == folder.Length - "demos/".Length ||
-                        folder.ToLower().LastIndexOf("samples/") == folder.Length - "samples/".Length ||
-                        folder.ToLower().LastIndexOf("sample/") == folder.Length - "sample/".Length ||
+                    if (folder.ToLower().EndsWith("examples/") ||
+                        folder.ToLower().EndsWith("example/") ||
+                        folder.ToLower().EndsWith("demo/") ||
+                        folder.ToLower().EndsWith("demos/") ||
+                        folder.ToLower().EndsWith("samples/") ||
+                        folder.ToLower().EndsWith("sample/") ||
                          folder.ToLower().Contains(".examples") || folder.ToLower().Contains("examples.") ||
                         folder.ToLower().Contains(".example") || folder.ToLower().Contains("example.") ||
                         folder.ToLower().Contains(".demo") || folder.ToLower().Contains("demo.") ||
