@@ -25,6 +25,11 @@ namespace Parser
         public abstract void closeDatabaseConnection();
         public abstract void query(String query);
         public abstract void queryAndFillDataset(String query);
+        /// <summary>
+        /// values fill the query's '?' marks in order.
+        /// </summary>
+        public abstract void query(String query, params object[] values);
+        public abstract void queryAndFillDataset(String query, params object[] values);
         public abstract void connect(String query);
         public abstract int getLastIdFromTable(String tableName);
         abstract public bool isValidConnection();

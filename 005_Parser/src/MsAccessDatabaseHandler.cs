@@ -92,6 +92,29 @@ namespace Parser
             }
         }
 
+        public override void query(string query, params object[] values)
+        {
+            cmd = parameterisedCommand(query, values);
+            cmd.ExecuteNonQuery();
+        }
+
+        public override void queryAndFillDataset(string query, params object[] values)
+        {
+            dataSet.Clear();
+            dataSet.Tables.Clear();
+            new OleDbDataAdapter(parameterisedCommand(query, values)).Fill(dataSet);
+        }
+
+        private OleDbCommand parameterisedCommand(string query, object[] values)
+        {
+            OleDbCommand command = new OleDbCommand(query, connection);
+            foreach (object value in values)
+            {
+                command.Parameters.AddWithValue("?", value ?? DBNull.Value);
+            }
+            return command;
+        }
+
         public override void openDatabaseConnection()
         {
             if (connection.State != System.Data.ConnectionState.Open)

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using System.Data;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace Parser
 {
@@ -62,6 +63,33 @@ namespace Parser
                 MessageBox.Show(e.Message);
             }
 
+        }
+
+        public override void query(string query, params object[] values)
+        {
+            cmd = parameterisedCommand(query, values);
+            cmd.ExecuteNonQuery();
+        }
+
+        public override void queryAndFillDataset(string query, params object[] values)
+        {
+            dataSet.Clear();
+            dataSet.Tables.Clear();
+            new MySqlDataAdapter(parameterisedCommand(query, values)).Fill(dataSet);
+        }
+
+        /// <summary>
+        /// MySQL names its parameters, so the n-th '?' becomes @pn.
+        /// </summary>
+        private MySqlCommand parameterisedCommand(string query, object[] values)
+        {
+            int index = 0;
+            MySqlCommand command = new MySqlCommand(Regex.Replace(query, @"\?", match => "@p" + index++), connection);
+            for (int i = 0; i < values.Length; i++)
+            {
+                command.Parameters.AddWithValue("@p" + i, values[i]);
+            }
+            return command;
         }
 
         public override void openDatabaseConnection()
