@@ -20,6 +20,11 @@ namespace SYVEZA.Tests
             this.form = form;
         }
 
+        public Form Form
+        {
+            get { return (Form)form; }
+        }
+
         public T Get<T>(string strField)
         {
             return (T)Field(form.GetType(), strField).GetValue(form);
@@ -42,10 +47,10 @@ namespace SYVEZA.Tests
         /// Calls handler(sender, e), keeping the texts of the message boxes it shows; other dialogs
         /// it opens are handed to onDialog.
         /// </summary>
-        public void Click(string strHandler, Action<Form> onDialog = null)
+        public void Click(string strHandler, Action<Form> onDialog = null, EventArgs e = null)
         {
             Messages.AddRange(CloseMessageBoxes(() => form.GetType().GetMethod(strHandler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Invoke(form, new object[] { null, EventArgs.Empty }), onDialog));
+                .Invoke(form, new object[] { null, e ?? EventArgs.Empty }), onDialog));
         }
 
         public static void PerformClick(Form dialog, string strButton)
