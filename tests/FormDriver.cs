@@ -59,7 +59,7 @@ namespace SYVEZA.Tests
         }
 
         /// <summary>
-        /// Runs action, closing each message box it shows and handing each other dialog once to
+        /// Runs action, answering each message box it shows and handing each other dialog once to
         /// onDialog; returns the message boxes' texts.
         /// </summary>
         public static List<string> CloseMessageBoxes(Action action, Action<Form> onDialog = null)
@@ -80,7 +80,8 @@ namespace SYVEZA.Tests
                     {
                         FieldInfo text = Field(open.GetType(), "msgbox_text");
                         arrTexts.Add(text != null ? (string)text.GetValue(open) : open.Text);
-                        open.Close();
+                        // Answers Yes to a question; closes any other message.
+                        open.DialogResult = DialogResult.Yes;
                     }
                 }
             };

@@ -15,7 +15,7 @@ namespace SYVEZA.Tests
     /// The code map parser as menuScreen joins its forms, on the Access stand-in file and on a
     /// fresh database of the MariaDB server that DB/mariadb starts.
     /// </summary>
-    public class ParserTests : IDisposable
+    public partial class ParserTests : IDisposable
     {
         private TestDatabase db = new TestDatabase();
         private menuScreen shown;
@@ -46,7 +46,7 @@ namespace SYVEZA.Tests
             return new FormDriver(shown);
         }
 
-        private static FormDriver LastTab(FormDriver menu)
+        protected static FormDriver LastTab(FormDriver menu)
         {
             FATabStrip tabs = menu.Get<FATabStrip>("tabControl");
             return new FormDriver(tabs.TabPages[tabs.TabPages.Count - 1].Controls[0]);
@@ -83,7 +83,7 @@ namespace SYVEZA.Tests
         }
 
         /// <summary>Registers alice and logs her in, through the menus.</summary>
-        private FormDriver Login(string strEngine)
+        protected FormDriver Login(string strEngine)
         {
             FormDriver menu = Start();
             SelectDatabase(menu, strEngine);
@@ -98,7 +98,7 @@ namespace SYVEZA.Tests
             return menu;
         }
 
-        private static DataTable Rows(string strSQL)
+        protected static DataTable Rows(string strSQL)
         {
             StaticDatabaseHandler.databaseHandler.openDatabaseConnection();
             StaticDatabaseHandler.databaseHandler.queryAndFillDataset(strSQL, new object[0]);
@@ -107,7 +107,7 @@ namespace SYVEZA.Tests
         }
 
         /// <summary>File > Project > Create Project, waiting for the parse to complete.</summary>
-        private static FormDriver CreateProject(FormDriver menu, string strName, string strVersion, string strFile)
+        protected static FormDriver CreateProject(FormDriver menu, string strName, string strVersion, string strFile)
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             menu.Click("createProjectToolStripMenuItemClick");
