@@ -1,46 +1,38 @@
 namespace SYVEZA.LinearAlgebra
 {
     /// <summary>
-    /// An n by n matrix of doubles, zeros when made.
+    /// An n by n matrix, zeros when made.
     /// </summary>
-    public class Matrix
+    public class Matrix<T>
     {
-        private double[,] m_arrValues;
+        private T[,] m_arrValues;
         public int rows;
         public int cols;
 
         public Matrix(int iSize)
         {
             rows = cols = iSize;
-            m_arrValues = new double[iSize, iSize];
+            m_arrValues = new T[iSize, iSize];
         }
 
-        public double this[int i, int j]
+        public T this[int i, int j]
         {
             get { return m_arrValues[i, j]; }
             set { m_arrValues[i, j] = value; }
         }
     }
 
-    /// <summary>
-    /// An n by n matrix of ints, zeros when made.
-    /// </summary>
-    public class MatrixINT
+    public class Matrix : Matrix<double>
     {
-        private int[,] m_arrValues;
-        public int rows;
-        public int cols;
-
-        public MatrixINT(int iSize)
+        public Matrix(int iSize) : base(iSize)
         {
-            rows = cols = iSize;
-            m_arrValues = new int[iSize, iSize];
         }
+    }
 
-        public int this[int i, int j]
+    public class MatrixINT : Matrix<int>
+    {
+        public MatrixINT(int iSize) : base(iSize)
         {
-            get { return m_arrValues[i, j]; }
-            set { m_arrValues[i, j] = value; }
         }
     }
 }
