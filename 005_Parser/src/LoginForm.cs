@@ -8,23 +8,11 @@ namespace Parser
     /// Logs a stored user in and keeps the login in config.txt, which the next start reads in
     /// menuScreen.connectToDatabaseWithoutLogin.
     /// </summary>
-    public class LoginForm : Form
+    public class LoginForm : UserAccountForm
     {
-        private TextBox usernameTextBox;
-        private TextBox passwordTextBox;
-
-        public LoginForm()
+        public LoginForm() : base("Login")
         {
-            usernameTextBox = new TextBox { Location = new System.Drawing.Point(100, 12), Width = 200 };
-            passwordTextBox = new TextBox { Location = new System.Drawing.Point(100, 40), Width = 200, PasswordChar = '*' };
-            Button loginButton = new Button { Text = "Login", Location = new System.Drawing.Point(225, 70) };
-            loginButton.Click += loginButton_Click;
-            this.Controls.AddRange(new Control[] {
-                new Label { Text = "Username:", Location = new System.Drawing.Point(12, 15), Width = 85 }, usernameTextBox,
-                new Label { Text = "Password:", Location = new System.Drawing.Point(12, 43), Width = 85 }, passwordTextBox, loginButton });
-            this.AcceptButton = loginButton;
-            this.Name = "Login";
-            this.Text = "Login";
+            ((Button)this.AcceptButton).Click += loginButton_Click;
         }
 
         private void loginButton_Click(object sender, EventArgs e)

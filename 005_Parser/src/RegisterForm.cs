@@ -6,23 +6,11 @@ namespace Parser
     /// <summary>
     /// Stores a new DatabaseUser row.
     /// </summary>
-    public class RegisterForm : Form
+    public class RegisterForm : UserAccountForm
     {
-        private TextBox usernameTextBox;
-        private TextBox passwordTextBox;
-
-        public RegisterForm()
+        public RegisterForm() : base("Register")
         {
-            usernameTextBox = new TextBox { Location = new System.Drawing.Point(100, 12), Width = 200 };
-            passwordTextBox = new TextBox { Location = new System.Drawing.Point(100, 40), Width = 200, PasswordChar = '*' };
-            Button registerButton = new Button { Text = "Register", Location = new System.Drawing.Point(225, 70) };
-            registerButton.Click += registerButton_Click;
-            this.Controls.AddRange(new Control[] {
-                new Label { Text = "Username:", Location = new System.Drawing.Point(12, 15), Width = 85 }, usernameTextBox,
-                new Label { Text = "Password:", Location = new System.Drawing.Point(12, 43), Width = 85 }, passwordTextBox, registerButton });
-            this.AcceptButton = registerButton;
-            this.Name = "Register";
-            this.Text = "Register";
+            ((Button)this.AcceptButton).Click += registerButton_Click;
         }
 
         private void registerButton_Click(object sender, EventArgs e)
