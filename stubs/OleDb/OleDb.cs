@@ -33,7 +33,14 @@ namespace System.Data.OleDb
                 throw new OleDbException("Could not find file '" + path + "'.", null);
             }
             sqlite = new SqliteConnection("Data Source=" + path);
-            sqlite.Open();
+            try
+            {
+                sqlite.Open();
+            }
+            catch (SqliteException e)
+            {
+                throw new OleDbException(e.Message, e);
+            }
         }
 
         public void Close()
