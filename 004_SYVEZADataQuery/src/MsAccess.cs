@@ -54,7 +54,16 @@ namespace SYVEZA.DbHandler
 
         public bool ExecuteSQL(string strSQL, ref DataSet dsResult)
         {
-            return ExecuteSQL(strSQL, new object[0], ref dsResult);
+            bool bResult = true;
+            try
+            {
+                new OleDbDataAdapter(CreateCommand(strSQL, new object[0])).Fill(dsResult);
+            }
+            catch (Exception)
+            {
+                bResult = false;
+            }
+            return bResult;
         }
 
         public bool ExecuteSQL(string strSQL)
@@ -65,20 +74,6 @@ namespace SYVEZA.DbHandler
         /// <summary>
         /// arrParameters fill the SQL's '?' marks in order.
         /// </summary>
-        public bool ExecuteSQL(string strSQL, object[] arrParameters, ref DataSet dsResult)
-        {
-            bool bResult = true;
-            try
-            {
-                new OleDbDataAdapter(CreateCommand(strSQL, arrParameters)).Fill(dsResult);
-            }
-            catch (Exception)
-            {
-                bResult = false;
-            }
-            return bResult;
-        }
-
         public bool ExecuteSQL(string strSQL, object[] arrParameters)
         {
             bool bResult = true;
