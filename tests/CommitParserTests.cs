@@ -67,6 +67,7 @@ namespace SYVEZA.Tests
             FormDriver window = OpenWindow("svn.log");
             window.Get<ComboBox>("comboBoxRootKind").SelectedIndex = 1;
             ArrayList arrOffered = null;
+            DialogResult drAfterNo = DialogResult.OK;
             window.Click("btnRootFolders_Click", dialog =>
             {
                 if (dialog is AddingRootFolderPath)
@@ -76,6 +77,12 @@ namespace SYVEZA.Tests
                     return;
                 }
                 RootFolderConfiguration configuration = (RootFolderConfiguration)dialog;
+                // Answering No to OK or to Cancel keeps the dialog open.
+                FormDriver.Answer = DialogResult.No;
+                FormDriver.PerformClick(configuration, "btnOK");
+                FormDriver.PerformClick(configuration, "btnCancel");
+                FormDriver.Answer = DialogResult.Yes;
+                drAfterNo = configuration.DialogResult;
                 arrOffered = configuration.m_arrCandidateRootFolderPaths;
                 FormDriver.PerformClick(configuration, "btnAddRootFolderPath");
                 CheckBox checkTagsBranches = (CheckBox)configuration.Controls.Find("checkTagsBranches", true)[0];
@@ -83,6 +90,7 @@ namespace SYVEZA.Tests
                 checkTagsBranches.Checked = false;
                 FormDriver.PerformClick(configuration, "btnOK");
             });
+            Assert.Equal(DialogResult.None, drAfterNo);
             Assert.Equal(new[] { "/trunk/Shop.Tests/", "/trunk/Store.Tests/" }, arrOffered.Cast<string>());
             Assert.Equal("2 TestRoot folders stored", Status(window));
             Assert.Equal(new object[] { "/trunk/Shop.Tests/", "/trunk/Store.Tests/" },
@@ -134,6 +142,11 @@ namespace SYVEZA.Tests
             // Files outside every assembly (readme.txt, the solution, the tags) modify none.
             Assert.Equal(new[] { "1.0 9 11", "2.0 11 14", "2.1 4 5" }, Run(window, 4).Cast<CommitNoOfModifiedAssembliesRelease>()
                 .Select(r => r.Release + " " + r.NoOfValidCommits + " " + r.NoOfValidModifiedComponents));
+
+            // A record without a file list is dropped by the filter.
+            SVNCommitAnalyzer analyzer = new SVNCommitAnalyzer { CommitRecords = new ArrayList { new CommitRecord { Revision = 33 } } };
+            analyzer.FilterInvalidChangedFilesFoldersCommits();
+            Assert.Empty(analyzer.CommitRecords);
 
             // Revisions that touch two or more assemblies.
             long[] arrGlobal = { 4, 6, 15, 20, 22, 28 };

@@ -15,6 +15,9 @@ namespace SYVEZA.Tests
         private readonly object form;
         public List<string> Messages = new List<string>();
 
+        /// <summary>The answer given to a question.</summary>
+        public static DialogResult Answer = DialogResult.Yes;
+
         public FormDriver(object form)
         {
             this.form = form;
@@ -80,8 +83,8 @@ namespace SYVEZA.Tests
                     {
                         FieldInfo text = Field(open.GetType(), "msgbox_text");
                         arrTexts.Add(text != null ? (string)text.GetValue(open) : open.Text);
-                        // Answers Yes to a question; closes any other message.
-                        open.DialogResult = DialogResult.Yes;
+                        // Answers a question with Answer; closes any other message.
+                        open.DialogResult = Answer;
                     }
                 }
             };

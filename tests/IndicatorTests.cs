@@ -1,6 +1,7 @@
 using System.Collections;
 using SYVEZA.DataQuery;
 using SYVEZA.Indicator;
+using SYVEZA.LinearAlgebra;
 using SYVEZA.Utility;
 using Xunit;
 
@@ -45,6 +46,35 @@ namespace SYVEZA.Tests
             double dWeight;
             Assert.True(WeightMapper.GetWeight(true, "Class", "Class", "Calls", out dWeight));
             Assert.Equal(1.0, dWeight);
+        }
+
+        [Fact]
+        public void LinksCountWhicheverWayTheyPoint()
+        {
+            // Cache in Data.dll, after the other types, inherits Repo and Cart: each link points
+            // from a later type to an earlier one, and Cache has two parents.
+            TestDatabase db = new TestDatabase();
+            string strPID = db.StoreShop("1.0");
+            long o = long.Parse(strPID) * 100;
+            db.Node(o + 12, o / 100, "Class", "Data.dll/Data/Cache", o + 4);
+            db.Link(o + 6, o / 100, o + 12, o + 7, "InheritsFrom");
+            db.Link(o + 7, o / 100, o + 12, o + 5, "InheritsFrom");
+            ProjectStructure.GetInstance().ProjectID = strPID;
+            Modularity modularity = new Modularity(false, false);
+
+            // Shop.dll and Data.dll are coupled by Cart->Repo and Cache->Cart.
+            Matrix matrixCouplings;
+            modularity.CalcCouplingStrengthBtwAssemblies(out matrixCouplings);
+            Assert.Equal(2, matrixCouplings[0, 1]);
+
+            // Data.dll: Repo and IRepo share no assembly (Cp 1), Cache and Repo share Data.dll (Cq 1).
+            ArrayList arrLCOC;
+            modularity.CalcLackOfCohesionInClasses(out arrLCOC);
+            Assert.Equal(0, ((AssemblyLCOC)arrLCOC[1]).iLCOC);
+
+            ArrayList arrDITNodes;
+            modularity.CalcDITNode(out arrDITNodes);
+            Assert.Equal(2, modularity.GetDITOfWholeSystem(arrDITNodes));
         }
 
         [Fact]

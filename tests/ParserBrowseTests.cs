@@ -21,6 +21,14 @@ namespace SYVEZA.Tests
             return menu;
         }
 
+        /// <summary>Version 9.9 of another user's project named Shop.</summary>
+        private static void OtherUsersShop()
+        {
+            StaticDatabaseHandler.databaseHandler.openDatabaseConnection();
+            StaticDatabaseHandler.databaseHandler.query("INSERT INTO Project (ID, Name, Version, Description, UserID) VALUES (?, ?, ?, ?, ?)", 3, "Shop", "9.9", "theirs", 2);
+            StaticDatabaseHandler.databaseHandler.closeDatabaseConnection();
+        }
+
         private static TreeNode Expand(FormDriver menu, TreeNode node)
         {
             menu.Click("projectsTreeView_AfterExpand", null, new TreeViewEventArgs(node));
@@ -80,6 +88,7 @@ namespace SYVEZA.Tests
         public void TreeExpandsThroughHAndN(string strEngine)
         {
             FormDriver menu = TwoVersions(strEngine);
+            OtherUsersShop();
             Assert.Equal(new[] { "1.0", "2.0" }, Texts(Expand(menu, menu.Get<TreeView>("projectsTreeView").Nodes[0].Nodes[0])));
             TreeNode version = Version(menu, "1.0");
             Assert.Equal(new[] { "H", "N" }, Texts(version));
@@ -152,7 +161,9 @@ namespace SYVEZA.Tests
             Assert.Contains("Repo", Column(single.Get<DataGridView>("nodesGridViewL"), 1));
             Assert.Contains("Cache", Column(single.Get<DataGridView>("nodesGridViewR"), 1).Concat(Column(single.Get<DataGridView>("nodesGridViewL"), 1)));
 
+            OtherUsersShop();
             FormDriver types = Compare(menu, Child(n, "Types"));
+            Assert.DoesNotContain("9.9", menu.Get<ToolStripMenuItem>("compareToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Select(item => item.Text));
             string[] arrLeft = Column(types.Get<DataGridView>("nodesGridViewL"), 1), arrRight = Column(types.Get<DataGridView>("nodesGridViewR"), 1);
             Assert.Equal(new[] { "Cart", "Item", "Repo", "IRepo", "Object" }.OrderBy(x => x), arrLeft.Intersect(arrRight).Concat(arrLeft.Except(arrRight)).OrderBy(x => x));
             Assert.Equal(new[] { "Cache" }, arrRight.Except(arrLeft));

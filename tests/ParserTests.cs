@@ -251,6 +251,15 @@ namespace SYVEZA.Tests
             CreateProject(menu, "Shop", "2.0", "Shop2.dgml");
             Assert.Equal(new[] { "1 17", "2 18" }, Rows("SELECT PID, COUNT(*) AS C FROM Node GROUP BY PID ORDER BY PID").Rows.Cast<DataRow>().Select(dr => string.Join(" ", dr.ItemArray)));
             Assert.Equal(18L, Convert.ToInt64(Rows("SELECT MIN(ID) FROM Node WHERE PID=2").Rows[0][0]));
+
+            // The node listing is named after the file, whatever its folder; a file that is not a
+            // code map is reported.
+            Directory.CreateDirectory(Path.Combine(db.Folder, "my.maps"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "Shop.dgml"), Path.Combine(db.Folder, "my.maps", "Shop-3.dgml"));
+            CreateProject(menu, "Shop", "3.0", db.Folder + "\\my.maps\\Shop-3.dgml");
+            Assert.True(File.Exists(Path.Combine(db.Folder, "Shop-3.dgml_ParsedFile.txt ")));
+            File.WriteAllText(Path.Combine(db.Folder, "notes.dgml"), "not a code map");
+            Assert.NotEqual("Completed", CreateProject(menu, "Notes", "1.0", Path.Combine(db.Folder, "notes.dgml")).Messages.Single());
         }
 
         [Fact]

@@ -27,7 +27,16 @@ namespace SYVEZA.CSExcel
 
             xlApp = new Microsoft.Office.Interop.Excel.Application();
             xlApp.Visible = true;
-            xlWorkbook = xlApp.Workbooks.Open(FilePath, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+            try
+            {
+                xlWorkbook = xlApp.Workbooks.Open(FilePath, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+            }
+            catch (Exception)
+            {
+                // The Excel started above is quit before the error is passed on.
+                xlApp.Quit();
+                throw;
+            }
         }
 
         public bool ReadCell(String strSheetName, int rowPosition, int colPosition, out String strCell)
@@ -233,9 +242,8 @@ namespace SYVEZA.CSExcel
             bool bRet = true;
             try
             {
-                // The sheet is added through the application, which targets the active workbook.
-                // That is the one this object opened while it stays active.
-                Microsoft.Office.Interop.Excel.Worksheet xlWorksheet = (Microsoft.Office.Interop.Excel.Worksheet)xlApp.Worksheets.Add();
+                // The sheet is added to this object's own workbook, whichever workbook is active.
+                Microsoft.Office.Interop.Excel.Worksheet xlWorksheet = (Microsoft.Office.Interop.Excel.Worksheet)xlWorkbook.Sheets.Add();
                 // A duplicate or invalid sheet name throws here, after the sheet was already
                 // added, so an unnamed extra sheet remains.
                 xlWorksheet.Name = strSheetName;

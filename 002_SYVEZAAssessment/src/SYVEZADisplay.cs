@@ -400,7 +400,7 @@ namespace SYVEZA.Assessment
                 {
                     dCe += ad.iCountOfDependency;
                 }
-                dCe /= arrCaCe.Count;
+                dCe /= arrCE.Count;
                 string[] strRow = {this.comboBoxProject.SelectedItem.ToString(), 
                                       strVersion, 
                                       strProjectID,
@@ -521,11 +521,13 @@ namespace SYVEZA.Assessment
         private void dataGridView_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             // A new brush is created on every row paint, using the header text color.
-            SolidBrush b = new SolidBrush(this.dataGridView.RowHeadersDefaultCellStyle.ForeColor);
-            int index = 0;
-            index = e.RowIndex + 1;
-            String rowNumber = index.ToString();
-            e.Graphics.DrawString(rowNumber, e.InheritedRowStyle.Font ?? this.dataGridView.Font, b, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
+            using (SolidBrush b = new SolidBrush(this.dataGridView.RowHeadersDefaultCellStyle.ForeColor))
+            {
+                int index = 0;
+                index = e.RowIndex + 1;
+                String rowNumber = index.ToString();
+                e.Graphics.DrawString(rowNumber, e.InheritedRowStyle.Font ?? this.dataGridView.Font, b, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
+            }
         }
 
         /// <summary>
@@ -542,71 +544,78 @@ namespace SYVEZA.Assessment
 
             SYVEZAExcel excel = new SYVEZAExcel();
             excel.FilePath = @"E:\02SYVEZA\SYVEZAMetricsResults\" + comboBoxProject.SelectedItem.ToString() + ".xlsx";
-            string[] headers = { "ProjectName", 
-                                    "Version", 
-                                    "ProjectID",
-                                    "Status",
-                                    "NoOfAssemblies",
-                                    "NoOfTypes", 
-                                    "NoOfMembers",
-                                    "AveNoOfTypesPerAssembly",
-                                    "AveNoOfMembersPerType",
-                                    SystemMetric.WSM.ToString(),
-                                    SystemMetric.IIPU.ToString(),
-                                    SystemMetric.IIPE.ToString(),
-                                    SystemMetric.IPCI.ToString(),
-                                    SystemMetric.IIPUD.ToString(),
-                                    SystemMetric.IIPED.ToString(),
-                                    SystemMetric.PF.ToString(),
-                                    SystemMetric.IIPUE.ToString() };
-            // The array has 17 columns, one for each header above, in the same order. Rows for
-            // versions without a project ID are never filled and remain null.
-            string[,] contents = new string[arrVersions.Count, 17];
-
-            int iRowNo = 0;
-            foreach (string strVersion in arrVersions)
+            try
             {
-                ProjectVersionInfo.GetProjectID(strUserID, this.comboBoxProject.SelectedItem.ToString(),
-                        strVersion,
-                        ref strProjectID);
-                if (strProjectID != null && strProjectID != "")
+                string[] headers = { "ProjectName", 
+                                        "Version", 
+                                        "ProjectID",
+                                        "Status",
+                                        "NoOfAssemblies",
+                                        "NoOfTypes", 
+                                        "NoOfMembers",
+                                        "AveNoOfTypesPerAssembly",
+                                        "AveNoOfMembersPerType",
+                                        SystemMetric.WSM.ToString(),
+                                        SystemMetric.IIPU.ToString(),
+                                        SystemMetric.IIPE.ToString(),
+                                        SystemMetric.IPCI.ToString(),
+                                        SystemMetric.IIPUD.ToString(),
+                                        SystemMetric.IIPED.ToString(),
+                                        SystemMetric.PF.ToString(),
+                                        SystemMetric.IIPUE.ToString() };
+                // The array has 17 columns, one for each header above, in the same order. Rows for
+                // versions without a project ID are never filled and remain null.
+                string[,] contents = new string[arrVersions.Count, 17];
+
+                int iRowNo = 0;
+                foreach (string strVersion in arrVersions)
                 {
-                    ProjectStructure.GetInstance().ProjectID = strProjectID;
-                    // The ProjectID must already be set when Modularity and ModularityInterPackage
-                    // are created, so that both read this version's structure.
-                    Modularity modularity = new Modularity(false, false);
-                    ModularityInterPackage mip = new ModularityInterPackage();
-                    //System-wise WSM
-                    double dWSMSystem = 0;
-                    bool flag = modularity.CalcSystemWSM(out dWSMSystem);
-                    contents[iRowNo, 0] = this.comboBoxProject.SelectedItem.ToString();
-                    contents[iRowNo, 1] = strVersion;
-                    contents[iRowNo, 2] = strProjectID;
-                    contents[iRowNo, 3] = flag ? "Succeed" : "Fail";
-                    contents[iRowNo, 4] = ProjectStructure.GetInstance().Assemblies.Count.ToString();
-                    contents[iRowNo, 5] = ProjectStructure.GetInstance().Types.Count.ToString();
-                    contents[iRowNo, 6] = ProjectStructure.GetInstance().MemberDictionary.Count.ToString();
-                    contents[iRowNo, 7] = (((float)ProjectStructure.GetInstance().Types.Count) / ProjectStructure.GetInstance().Assemblies.Count).ToString("F4");
-                    contents[iRowNo, 8] = ((float)ProjectStructure.GetInstance().MemberDictionary.Count / ProjectStructure.GetInstance().Types.Count).ToString("F4");
-                    contents[iRowNo, 9] = dWSMSystem.ToString("F4");
-                    contents[iRowNo, 10] = mip.CalcIIPU().ToString("F4");
-                    contents[iRowNo, 11] = mip.CalcIIPE().ToString("F4");
-                    contents[iRowNo, 12] = mip.CalcIPCI().ToString("F4");
-                    contents[iRowNo, 13] = mip.CalcIIPUD().ToString("F4");
-                    contents[iRowNo, 14] = mip.CalcIIPED().ToString("F4");
-                    contents[iRowNo, 15] = mip.CalcPF().ToString("F4");
-                    contents[iRowNo, 16] = mip.CalcIIPUE().ToString("F4");
-                    // The row counter advances only for versions that were written, so filled rows
-                    // stay contiguous at the top.
-                    iRowNo++;
-                }
+                    ProjectVersionInfo.GetProjectID(strUserID, this.comboBoxProject.SelectedItem.ToString(),
+                            strVersion,
+                            ref strProjectID);
+                    if (strProjectID != null && strProjectID != "")
+                    {
+                        ProjectStructure.GetInstance().ProjectID = strProjectID;
+                        // The ProjectID must already be set when Modularity and ModularityInterPackage
+                        // are created, so that both read this version's structure.
+                        Modularity modularity = new Modularity(false, false);
+                        ModularityInterPackage mip = new ModularityInterPackage();
+                        //System-wise WSM
+                        double dWSMSystem = 0;
+                        bool flag = modularity.CalcSystemWSM(out dWSMSystem);
+                        contents[iRowNo, 0] = this.comboBoxProject.SelectedItem.ToString();
+                        contents[iRowNo, 1] = strVersion;
+                        contents[iRowNo, 2] = strProjectID;
+                        contents[iRowNo, 3] = flag ? "Succeed" : "Fail";
+                        contents[iRowNo, 4] = ProjectStructure.GetInstance().Assemblies.Count.ToString();
+                        contents[iRowNo, 5] = ProjectStructure.GetInstance().Types.Count.ToString();
+                        contents[iRowNo, 6] = ProjectStructure.GetInstance().MemberDictionary.Count.ToString();
+                        contents[iRowNo, 7] = (((float)ProjectStructure.GetInstance().Types.Count) / ProjectStructure.GetInstance().Assemblies.Count).ToString("F4");
+                        contents[iRowNo, 8] = ((float)ProjectStructure.GetInstance().MemberDictionary.Count / ProjectStructure.GetInstance().Types.Count).ToString("F4");
+                        contents[iRowNo, 9] = dWSMSystem.ToString("F4");
+                        contents[iRowNo, 10] = mip.CalcIIPU().ToString("F4");
+                        contents[iRowNo, 11] = mip.CalcIIPE().ToString("F4");
+                        contents[iRowNo, 12] = mip.CalcIPCI().ToString("F4");
+                        contents[iRowNo, 13] = mip.CalcIIPUD().ToString("F4");
+                        contents[iRowNo, 14] = mip.CalcIIPED().ToString("F4");
+                        contents[iRowNo, 15] = mip.CalcPF().ToString("F4");
+                        contents[iRowNo, 16] = mip.CalcIIPUE().ToString("F4");
+                        // The row counter advances only for versions that were written, so filled rows
+                        // stay contiguous at the top.
+                        iRowNo++;
+                    }
                 
+                }
+                // The sheet must be written before SaveAs, and the workbook must be saved before
+                // Close, or the data is lost.
+                excel.SaveDataToNewSheet("SystemMetrics", headers, contents, true);
+                excel.SaveAs();
             }
-            // The sheet must be written before SaveAs, and the workbook must be saved before
-            // Close, or the data is lost.
-            excel.SaveDataToNewSheet("SystemMetrics", headers, contents, true);
-            excel.SaveAs();
-            excel.Close();
+            finally
+            {
+                // Excel is closed even when a metric or the save throws.
+                excel.Close();
+            }
         }
     }
 }

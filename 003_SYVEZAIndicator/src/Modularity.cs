@@ -262,6 +262,7 @@ namespace SYVEZA.Indicator
             {
                 //如果目标是类型的话，类型间的多重边要考虑进去, 由于目前有的复杂类型全部是接口类型，所有暂没先提取这个接口实现细的数目(直接物理类型)，先计算类型(直接物理类型)包含的接口的个数
                 dWeight = 1;
+                bSucc = true;
                 if (this.IsType(row["TargetKind"].ToString()))
                 {
 
@@ -277,14 +278,11 @@ namespace SYVEZA.Indicator
                         }
                         else
                         {
-                            // This false is overwritten just below, so a failed query still counts
-                            // the link with weight 1.0.
                             bSucc = false;
                         }
 
                     }
                 }
-                bSucc = true;
 
 
             }
@@ -889,12 +887,13 @@ namespace SYVEZA.Indicator
             int j = 0;
             for (int iSource = 0; iSource < iCountOfAllMemb; iSource++)
             {
-                // Starts at iSource+1 so that each pair is visited only once.
+                // Starts at iSource+1 so that each pair is visited only once, whichever way its link
+                // points.
                 for (int iTarget = iSource+1; iTarget < iCountOfAllMemb; iTarget++)
                 {
                     if ((this.m_wOutMatrix[iSource, iTarget] > 0) || (this.m_wOutMatrix[iTarget, iSource] > 0))
                     {
-                        if (this.m_sMatrix[iSource, iTarget] < 0)
+                        if (this.m_sMatrix[iSource, iTarget] < 0 || this.m_sMatrix[iTarget, iSource] < 0)
                         {
                             i = -1;
                             for (int k = 0; k < iCountOfAssemblies; k++)
@@ -955,6 +954,9 @@ namespace SYVEZA.Indicator
             }
             foreach (DataRow row in MatchedRows)
             {  
+                // Only the first parent of a type is followed.
+                if (hsLinks.ContainsKey(row["SourceID"].ToString()))
+                    continue;
                 //source存储的是我自己，target存储是我的父类
                 hsLinks.Add(row["SourceID"].ToString(), row["TargetID"].ToString());
                 arrTypes.Add(row["SourceID"].ToString());
@@ -1062,7 +1064,7 @@ namespace SYVEZA.Indicator
                 ArrayList arrSetTp = (ArrayList)arrTypeDependentAssemblies[tType];
                 for (int nType = tType + 1; nType < iCountOfTypes; nType++)
                 {
-                    if (this.m_sMatrix[tType, nType] > 0)
+                    if (this.m_sMatrix[tType, nType] > 0 || this.m_sMatrix[nType, tType] > 0)
                     {
                         ArrayList arrSetTn = (ArrayList)arrTypeDependentAssemblies[nType];
                         bool bLackCohesion = true;

@@ -58,7 +58,7 @@ namespace Parser
 
         private void mySqlRadioButton_CheckedChanged(object sender, EventArgs e)
         {
-            msAccessBrowseButton.Enabled = false;
+            msAccessBrowseButton.Enabled = !((RadioButton)sender).Checked;
         }
 
         private void mySqlSelectButton_Click(object sender, EventArgs e)

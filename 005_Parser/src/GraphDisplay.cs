@@ -220,6 +220,7 @@ namespace Parser
                 String[] row = { node.databaseId.ToString(), node.label, node.fullPath};
                 nodesGridView.Rows.Add(row);
             }
+            StaticDatabaseHandler.databaseHandler.closeDatabaseConnection();
         }
 
         /*

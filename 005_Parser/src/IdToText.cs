@@ -188,8 +188,9 @@ namespace Parser
                 
                 string toBeReplaced = match.Groups[1].ToString();
 
-                // A number with no alias entry gives a null lookup and throws here.
-                result = result.Replace("@" + toBeReplaced, this.idNamePair[toBeReplaced].ToString() + "/");
+                // A number with no alias entry gives a null lookup and throws here. "@1" is not
+                // replaced inside "@12".
+                result = Regex.Replace(result, "@" + toBeReplaced + @"(?!\d)", alias => this.idNamePair[toBeReplaced].ToString() + "/");
             }
 
 

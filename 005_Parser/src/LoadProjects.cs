@@ -63,10 +63,9 @@ namespace Parser
             // Throws if nothing is selected; with the DropDownList style this event only fires
             // after a real selection.
             string name = projectNameCombobox.SelectedItem.ToString();                                                                  //get the currently selected name of the project in the combobox
-            // The name is escaped because it is user data placed inside quotes. Versions are not
-            // filtered by user, so versions of another user's project with the same name can
-            // appear.
-            string query = string.Format("SELECT Project.Version FROM Project WHERE Project.Name='{0}'", MySqlHelper.EscapeString(name));                        //query Method which selects all versions where the name is specified by the user same as the combobox
+            // The name is escaped because it is user data placed inside quotes. Only the current
+            // user's versions are listed.
+            string query = string.Format("SELECT Project.Version FROM Project WHERE Project.Name='{0}' AND Project.UserID={1}", MySqlHelper.EscapeString(name), ProgramInfo.userID);                        //query Method which selects all versions where the name is specified by the user same as the combobox
             StaticDatabaseHandler.databaseHandler.openDatabaseConnection();                                                             //open database connection
             StaticDatabaseHandler.databaseHandler.queryAndFillDataset(query);                                                           //query and fill the result set
             DataTable projectVersionTable = StaticDatabaseHandler.databaseHandler.dataSet.Tables[0];                                              //get datatable from resultset
@@ -126,10 +125,8 @@ namespace Parser
             {
                 DataRow row = idResult.Rows[0];                                                                                         //get the first row out of many which is the id
                 projectId = Convert.ToInt32(row["ID"]);                                                                                 //convert the string to integer and store it
-                // The connection is only closed when a row was found; on an empty result it stays
-                // open.
-                StaticDatabaseHandler.databaseHandler.closeDatabaseConnection();                                                        //close the database connection
             }
+            StaticDatabaseHandler.databaseHandler.closeDatabaseConnection();                                                            //close the database connection
             return projectId;
 
         }

@@ -23,7 +23,7 @@ namespace Parser
         }
 
         /// <summary>
-        /// A failed test is only written to the console, so the user sees no message here.
+        /// A failed test shows its error, as the Access handler does.
         /// </summary>
         public override void connect(string connectionStr)
         {
@@ -38,7 +38,7 @@ namespace Parser
             }
             catch (MySqlException e)
             {
-                Console.Write(e.Message);
+                MessageBox.Show(e.Message);
             }
         }
 

@@ -58,8 +58,8 @@ namespace Parser
             string pattern = @"Member=(?:(\w+)|(?:\((.*?)\)))";
             Match match = Regex.Match(text, pattern);
 
-            // For a parenthesised member the text is in group 2, so this returns an empty string.
-            return match.Groups[1].ToString();
+            // For a parenthesised member the text is in group 2.
+            return match.Groups[1].Success ? match.Groups[1].ToString() : match.Groups[2].ToString();
 
         }
 

@@ -191,13 +191,12 @@ namespace Parser
 
 
         /// <summary>
-        /// The capture keeps the last segment after a backslash that starts with word characters
-        /// followed by a dot. For example, C:\dir\Parser.dgml gives Parser.dgml. With no match,
-        /// filename becomes empty.
+        /// The capture keeps the last segment after a backslash. For example, C:\dir\Parser.dgml
+        /// gives Parser.dgml. With no backslash, filename becomes empty.
         /// </summary>
         private void setFilenameFromPath(String filepath)
         {
-            String stringRegex = @".*?\\(\w+\..*)";
+            String stringRegex = @".*\\(.+)";
             Match match = Regex.Match(filepath, stringRegex);
 
        
@@ -233,11 +232,12 @@ namespace Parser
         }
 
         /// <summary>
-        /// This runs on the UI thread, so controls can be touched directly.
+        /// This runs on the UI thread, so controls can be touched directly. A parse that threw
+        /// shows its error instead of "Completed".
         /// </summary>
         private void runParse_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            MessageBox.Show("Completed");
+            MessageBox.Show(e.Error == null ? "Completed" : e.Error.Message);
             GUIItems.projectsTreeView.Enabled = true;
             parseButton.Enabled = true;
             GUIItems.updateTreeView();

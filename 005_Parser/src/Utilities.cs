@@ -10,12 +10,12 @@ namespace Parser
     {
 
         /// <summary>
-        /// The match is unanchored and case-sensitive: "a.dgml" and "a.xml.bak" pass, "a.XML" does
-        /// not.
+        /// The match is case-sensitive and anchored at the end: "a.dgml" passes, "a.xml.bak" and
+        /// "a.XML" do not.
         /// </summary>
         public static bool isValidFileToParse(string filename)
         {
-            Regex r = new Regex(".*?\\.(xml|dgml)");
+            Regex r = new Regex(".*?\\.(xml|dgml)$");
 
             if (r.IsMatch(filename))
             {

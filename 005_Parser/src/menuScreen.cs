@@ -268,7 +268,7 @@ namespace Parser
                     //Statements to get the top level version Nodes
                     
                     ((TreeNodeInformation)parentTreeNode.Tag).isExpandedOnce = true;
-                    string query = String.Format("SELECT Project.Version FROM Project WHERE Project.Name='{0}'", escapeSqlValue(parentTreeNode.Text));
+                    string query = String.Format("SELECT Project.Version FROM Project WHERE Project.Name='{0}' AND Project.UserID={1}", escapeSqlValue(parentTreeNode.Text), ProgramInfo.userID);
                     getProjectNodeAndExpand(parentTreeNode, query);
                     
                 }
@@ -788,7 +788,7 @@ namespace Parser
             string projectName = treeNodeInformation.projectName;
             string version = treeNodeInformation.version;
             int projectId = getProjectId(projectName, version, ProgramInfo.userID);
-            string temporaryQuery = string.Format("SELECT Project.Version,Project.ID FROM Project WHERE Project.Name='{0}' AND Project.ID<>{1}", escapeSqlValue(projectName),projectId);
+            string temporaryQuery = string.Format("SELECT Project.Version,Project.ID FROM Project WHERE Project.Name='{0}' AND Project.ID<>{1} AND Project.UserID={2}", escapeSqlValue(projectName),projectId,ProgramInfo.userID);
             StaticDatabaseHandler.databaseHandler.queryAndFillDataset(temporaryQuery);
             IEnumerable<DataRow> temporaryDataRows = from values in StaticDatabaseHandler.databaseHandler.dataSet.Tables[0].AsEnumerable()select values;
             foreach (DataRow temporaryRow in temporaryDataRows)

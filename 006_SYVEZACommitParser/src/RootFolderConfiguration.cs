@@ -52,17 +52,19 @@ namespace SYVEZA.CommitParser
 
         private void dataGridRootFolders_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            // A new brush is created on every row paint and is never disposed.
-            SolidBrush b = new SolidBrush(this.dataGridRootFolders.RowHeadersDefaultCellStyle.ForeColor);
+            // A new brush is created on every row paint and disposed after it.
+            using (SolidBrush b = new SolidBrush(this.dataGridRootFolders.RowHeadersDefaultCellStyle.ForeColor))
+            {
 
        
-            int ind = 0;
+                int ind = 0;
            
-            // Row numbers shown in the header are one-based: row index 0 is drawn as 1.
-            ind = e.RowIndex + 1;
-            string t = ind.ToString();
-            // The 15 and 5 pixel offsets place the number inside the row header.
-            e.Graphics.DrawString(t, e.InheritedRowStyle.Font ?? this.dataGridRootFolders.Font, b, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
+                // Row numbers shown in the header are one-based: row index 0 is drawn as 1.
+                ind = e.RowIndex + 1;
+                string t = ind.ToString();
+                // The 15 and 5 pixel offsets place the number inside the row header.
+                e.Graphics.DrawString(t, e.InheritedRowStyle.Font ?? this.dataGridRootFolders.Font, b, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
+            }
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -87,8 +89,8 @@ namespace SYVEZA.CommitParser
                     m_arrSelectedRootFolderPaths.Add(dataRow.Cells[1].Value.ToString());
                 }
             }
-            // The button's DialogResult is OK, so the caller sees OK even though answering No
-            // keeps the dialog open.
+            // The buttons set no result of their own, so answering No keeps the dialog open.
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.Close();
         }
 
@@ -129,6 +131,7 @@ namespace SYVEZA.CommitParser
                 this.dataGridRootFolders.Rows.Add(true, adding.NewRootFolderPath);
                 this.dataGridRootFolders.Update();
             }
+            adding.Dispose();
             this.dataGridRootFolders.AutoResizeColumns();
         }
 
@@ -247,7 +250,6 @@ namespace SYVEZA.CommitParser
             // 
             // btnCancel
             // 
-            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(658, 4);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
@@ -258,7 +260,6 @@ namespace SYVEZA.CommitParser
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(546, 4);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);

@@ -265,7 +265,7 @@ namespace SYVEZA.CommitParser
                 }
 
                 // A record whose files were all filtered out is removed as if it had none.
-                if (cr.FileList.Count == 0)
+                if (cr.FileList == null || cr.FileList.Count == 0)
                     bIsCommitRecordEmpty = true;
 
                 if (bIsCommitRecordEmpty)
@@ -424,7 +424,7 @@ namespace SYVEZA.CommitParser
                 foreach (CommitFileChange cfc in cr.FileList)
                 {
                     string strAssemblyFolder;
-                    if (GetAssemblyFolderOfFile(cfc.FilePath, out strAssemblyFolder) && strAssemblyFolder.Length > 0)
+                    if (GetAssemblyFolderOfFile(cfc.FilePath, out strAssemblyFolder))
                     {
                         if (!arrAssemblyFolders.Contains(strAssemblyFolder))
                             arrAssemblyFolders.Add(strAssemblyFolder);
@@ -457,9 +457,8 @@ namespace SYVEZA.CommitParser
                     strAssemblyFolder = str;
             }
 
-            // This always returns true. When no root matches, strAssemblyFolder stays "", so
-            // callers must test for an empty result.
-            return true;
+            // When no root matches, strAssemblyFolder stays "" and this returns false.
+            return strAssemblyFolder.Length > 0;
         }
 
         //获取所有组件的根目录名

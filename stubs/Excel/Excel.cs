@@ -12,36 +12,24 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Application
     {
-        internal _Workbook activeWorkbook;
-
         public Application()
         {
-            Workbooks = new Workbooks(this);
+            Workbooks = new Workbooks();
         }
 
         public bool Visible { get; set; }
 
         public Workbooks Workbooks { get; private set; }
 
-        /// <summary>The sheets of the active workbook.</summary>
-        public Sheets Worksheets
-        {
-            get { return activeWorkbook.Sheets; }
-        }
-
         public void Quit()
         {
-            activeWorkbook = null;
         }
     }
 
     public class Workbooks
     {
-        private readonly Application application;
-
-        internal Workbooks(Application application)
+        internal Workbooks()
         {
-            this.application = application;
         }
 
         /// <summary>A new workbook holds one empty sheet, Sheet1, as in Excel.</summary>
@@ -49,12 +37,12 @@ namespace Microsoft.Office.Interop.Excel
         {
             XLWorkbook workbook = new XLWorkbook();
             workbook.AddWorksheet("Sheet1");
-            return application.activeWorkbook = new _Workbook(workbook, null);
+            return new _Workbook(workbook, null);
         }
 
         public _Workbook Open(string fileName, params object[] options)
         {
-            return application.activeWorkbook = new _Workbook(new XLWorkbook(fileName), fileName);
+            return new _Workbook(new XLWorkbook(fileName), fileName);
         }
     }
 
