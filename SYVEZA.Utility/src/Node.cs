@@ -14,7 +14,7 @@ namespace SYVEZA.Utility
         /// </summary>
         public Node Clone()
         {
-            var strTemp = new Node
+            return new Node
             {
                 iNodeID = iNodeID,
                 strFullPath = strFullPath,
@@ -22,8 +22,6 @@ namespace SYVEZA.Utility
                 strKind = strKind,
                 bIsExternal = bIsExternal
             };
-
-            return strTemp;
         }
     }
 }

@@ -12,13 +12,12 @@ namespace SYVEZA.Utility
         /// </summary>
         public SAssembly Clone()
         {
-            var strTemp = new SAssembly
+            return new SAssembly
             {
                 bIsExternal = bIsExternal,
                 iNodeID = iNodeID,
                 strLabel = strLabel
             };
-            return strTemp;
         }
     }
 }

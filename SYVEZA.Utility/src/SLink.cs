@@ -45,7 +45,7 @@ namespace SYVEZA.Utility
         /// </summary>
         public Link Clone()
         {
-            var strTemp = new Link
+            return new Link
             {
                 iSourceID = iSourceID,
                 iTargetID = iTargetID,
@@ -57,7 +57,6 @@ namespace SYVEZA.Utility
                 strTargetKind = strTargetKind,
                 strLinkCategory = strLinkCategory
             };
-            return strTemp;
         }
     }
 }

@@ -14,7 +14,7 @@ namespace SYVEZA.Utility
         /// </summary>
         public SMember Clone()
         {
-            var strTemp = new SMember
+            return new SMember
             {
                 iNodeID = iNodeID,
                 iParentID = iParentID,
@@ -24,7 +24,6 @@ namespace SYVEZA.Utility
                 strLabel = strLabel,
                 bIsExternal = bIsExternal
             };
-            return strTemp;
         }
     }
 }

@@ -17,7 +17,7 @@ namespace SYVEZA.Utility
         /// </summary>
         public SNamespace Clone()
         {
-            var strTemp = new SNamespace
+            return new SNamespace
             {
                 bIsExternal = bIsExternal,
                 iNodeID = iNodeID,
@@ -25,8 +25,6 @@ namespace SYVEZA.Utility
                 strFullPath = strFullPath,
                 strLabel = strLabel
             };
-
-            return strTemp;
         }
     }
 }

@@ -19,7 +19,7 @@ namespace SYVEZA.Utility
 
         public SType Clone()
         {
-            var strTemp = new SType
+            return new SType
             {
                 iNodeID = iNodeID,
                 iParentID = iParentID,
@@ -29,7 +29,6 @@ namespace SYVEZA.Utility
                 strLabel = strLabel,
                 bIsExternal = bIsExternal
             };
-            return strTemp;
         }
     }
 }

@@ -12,13 +12,12 @@ namespace SYVEZA.Utility
         /// </summary>
         public VersionRevision Clone()
         {
-            var strTemp = new VersionRevision
+            return new VersionRevision
             {
                 Version = Version,
                 StartRevision = StartRevision,
                 EndRevision = EndRevision
             };
-            return strTemp;
         }
     }
 }
