@@ -244,7 +244,7 @@ namespace SYVEZA.DataQuery{
                         n.strLabel = dr["Label"].ToString();
                         n.strFullPath = dr["FullPath"].ToString();
                         // Any stored value other than "0" counts as external.
-                        n.bIsExternal = (dr["IsExternal"].ToString()=="0"?false:true);
+                        n.bIsExternal = dr["IsExternal"].ToString() != "0";
                         // A duplicate node ID from the query would throw here, since
                         // Dictionary.Add rejects repeated keys.
                         _NodeDictionary.Add(n.iNodeID, n);

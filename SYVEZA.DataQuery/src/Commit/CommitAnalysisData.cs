@@ -37,15 +37,13 @@ namespace SYVEZA.DataQuery.Commit
                 return false;
             }
 
-            string strTemp = "";
             // Newest projects come first because the query orders by ID descending; an empty table
             // leaves the list empty and still returns true.
             if (dsTemp != null && dsTemp.Tables[0].Rows.Count > 0)
             {
                 foreach (DataRow dr in dsTemp.Tables[0].Rows)
                 {
-                    strTemp = dr["Name"].ToString();
-                    arrProjectNames.Add(strTemp);
+                    arrProjectNames.Add(dr["Name"].ToString());
                 }
             }
             MsAccess.GetInstance().Close();

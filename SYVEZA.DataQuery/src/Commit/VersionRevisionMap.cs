@@ -115,10 +115,10 @@ namespace SYVEZA.DataQuery.Commit
             return bRet;
         }
 
-        public static bool GetReleaseRevisionMap(string strPID, string strProjectName, out ArrayList arrReleaseRevesionMap)
+        public static bool GetReleaseRevisionMap(string strPID, string strProjectName, out ArrayList arrReleaseRevisionMap)
         {
             bool bRet = true;
-            arrReleaseRevesionMap = new ArrayList();
+            arrReleaseRevisionMap = new ArrayList();
             // The PID is concatenated into SQL unquoted, so only text that parses as a long is let
             // through.
             if (!IsSqlNumber(strPID))
@@ -143,27 +143,26 @@ namespace SYVEZA.DataQuery.Commit
                 MsAccess.GetInstance().Close();
                 return false;
             }
-            VersionRevision revisonMap;
+            VersionRevision revisionMap;
             foreach (DataRow row in ds.Tables[0].Rows)
             {
-                revisonMap = new VersionRevision();
-                revisonMap.Version = row["Version"].ToString();
-                // Only Version and EndRevision are taken from the row; the stored StartRevision is
-                // parsed but never used, so ranges are rebuilt purely from the ordered end points.
-                long StartRevision = long.Parse(row["StartRevision"].ToString());
-                if (0==arrReleaseRevesionMap.Count)
+                revisionMap = new VersionRevision();
+                revisionMap.Version = row["Version"].ToString();
+                // Only Version and EndRevision are taken from the row, so ranges are rebuilt purely
+                // from the ordered end points.
+                if (0==arrReleaseRevisionMap.Count)
                 {
                     // The earliest release, by ascending EndRevision, always starts at revision 0.
-                    revisonMap.StartRevision = 0;
+                    revisionMap.StartRevision = 0;
                 }
                 else
                 {
                     // Each range starts one past the previous release's end, so ranges are
                     // consecutive with no gaps; e.g. ends 120 and 250 give 0-120 and 121-250.
-                    revisonMap.StartRevision = ((VersionRevision)arrReleaseRevesionMap[arrReleaseRevesionMap.Count-1]).EndRevision + 1;
+                    revisionMap.StartRevision = ((VersionRevision)arrReleaseRevisionMap[arrReleaseRevisionMap.Count-1]).EndRevision + 1;
                 }
-                revisonMap.EndRevision = long.Parse(row["EndRevision"].ToString());
-                arrReleaseRevesionMap.Add(revisonMap);
+                revisionMap.EndRevision = long.Parse(row["EndRevision"].ToString());
+                arrReleaseRevisionMap.Add(revisionMap);
             }
             MsAccess.GetInstance().Close();
             return bRet;
