@@ -849,23 +849,23 @@ namespace SYVEZA.Indicator
 
             for (int i = 0; i < iCountOfComponents; i++)
             {
-                ComponentDependencies dE = new ComponentDependencies();
-                dE.iNodeID = ((SAssembly)arrAssemblies[i]).iNodeID;
-                dE.strLabel = ((SAssembly)arrAssemblies[i]).strLabel;
-                if (dE.arrDependentComponents == null)
+                ComponentDependencies componentDependencies = new ComponentDependencies();
+                componentDependencies.iNodeID = ((SAssembly)arrAssemblies[i]).iNodeID;
+                componentDependencies.strLabel = ((SAssembly)arrAssemblies[i]).strLabel;
+                if (componentDependencies.arrDependentComponents == null)
                 {
-                    dE.arrDependentComponents = new ArrayList();
+                    componentDependencies.arrDependentComponents = new ArrayList();
                 }
 
                 for (int j = 0; j < iCountOfComponents; j++)
                 {
                     if (MatrixAss[i, j] > 0)
                     {
-                        dE.arrDependentComponents.Add(((SAssembly)arrAssemblies[j]).strLabel);
+                        componentDependencies.arrDependentComponents.Add(((SAssembly)arrAssemblies[j]).strLabel);
                     }
                 }
 
-                arrComponentDependencies.Add(dE);
+                arrComponentDependencies.Add(componentDependencies);
             }
 
             return bSucc;
@@ -987,11 +987,11 @@ namespace SYVEZA.Indicator
 
                 } while (bLoop);
 
-                DITNode matrixDIT = new DITNode();
-                matrixDIT.iNodeID = Int64.Parse(strTypeID);
-                matrixDIT.iInheritanceCount = arrIHSizes[iIndex];
+                DITNode ditNode = new DITNode();
+                ditNode.iNodeID = Int64.Parse(strTypeID);
+                ditNode.iInheritanceCount = arrIHSizes[iIndex];
 
-                arrDITNodes.Add(matrixDIT);
+                arrDITNodes.Add(ditNode);
             }
 
             return;
@@ -1040,13 +1040,13 @@ namespace SYVEZA.Indicator
 
             ArrayList arrTypes = ProjectStructure.GetInstance().Types;
             int iCountOfTypes = ProjectStructure.GetInstance().Types.Count;
-            ArrayList arrThirdAssemblies = ProjectStructure.GetInstance().Assemblies;
+            ArrayList arrAllAssemblies = ProjectStructure.GetInstance().Assemblies;
 
             ArrayList arrAssemblies = new ArrayList();
             int i;
-            for (i = 0; i < arrThirdAssemblies.Count;i++ )
+            for (i = 0; i < arrAllAssemblies.Count;i++ )
             {
-                arrAssemblies.Add(((SAssembly)arrThirdAssemblies[i]).strLabel);
+                arrAssemblies.Add(((SAssembly)arrAllAssemblies[i]).strLabel);
             }
 
             ArrayList arrTypeDependentAssemblies;
@@ -1056,8 +1056,8 @@ namespace SYVEZA.Indicator
             this.FindDependentAssembliesOfTypes(out arrTypeDependentAssemblies);
            
 
-            int[] arrCp = new int[arrThirdAssemblies.Count];
-            int[] arrCq= new int[arrThirdAssemblies.Count];
+            int[] arrCp = new int[arrAllAssemblies.Count];
+            int[] arrCq= new int[arrAllAssemblies.Count];
 
             for (int tType = 0; tType < iCountOfTypes; tType++)
             {
@@ -1093,14 +1093,14 @@ namespace SYVEZA.Indicator
                 }
             }
 
-            for (i = 0; i < arrThirdAssemblies.Count; i++)
+            for (i = 0; i < arrAllAssemblies.Count; i++)
             {
                
                 AssemblyLCOC lcoc = new AssemblyLCOC();
 
                 lcoc.iLCOC = (arrCp[i] - arrCq[i]) > 0 ? arrCp[i] - arrCq[i] : 0;
-                lcoc.iNodeID = ((SAssembly)arrThirdAssemblies[i]).iNodeID;
-                lcoc.strLabel = ((SAssembly)arrThirdAssemblies[i]).strLabel;
+                lcoc.iNodeID = ((SAssembly)arrAllAssemblies[i]).iNodeID;
+                lcoc.strLabel = ((SAssembly)arrAllAssemblies[i]).strLabel;
 
                 arrLCOC.Add(lcoc);
            }

@@ -98,7 +98,7 @@ namespace SYVEZA.Indicator
             Dictionary<long, SType> dicTypeByID = ProjectStructure.GetInstance().TypeDictionary;
 
             DataTable dtLinks = ProjectStructure.GetInstance().LinkTable;
-            Dictionary<long, SMember> dicMemberDicByID = ProjectStructure.GetInstance().MemberDictionary;
+            Dictionary<long, SMember> dicMemberByID = ProjectStructure.GetInstance().MemberDictionary;
 
             #region 对所有类型连接，更新类型连接邻接矩阵
             foreach (DataRow drLink in dtLinks.Rows)
@@ -118,7 +118,7 @@ namespace SYVEZA.Indicator
                         SMember targetMember;
                         try
                         {
-                            targetMember = dicMemberDicByID[Int64.Parse(drLink["TargetID"].ToString())];
+                            targetMember = dicMemberByID[Int64.Parse(drLink["TargetID"].ToString())];
                         }
                         catch (Exception)
                         {
@@ -141,7 +141,7 @@ namespace SYVEZA.Indicator
                     SMember sourceMember;
                     try
                     {
-                        sourceMember = dicMemberDicByID[Int64.Parse(drLink["SourceID"].ToString())];
+                        sourceMember = dicMemberByID[Int64.Parse(drLink["SourceID"].ToString())];
                     }
                     catch (Exception)
                     {
@@ -159,7 +159,7 @@ namespace SYVEZA.Indicator
                         SMember targetMember;
                         try
                         {
-                            targetMember = dicMemberDicByID[Int64.Parse(drLink["TargetID"].ToString())];
+                            targetMember = dicMemberByID[Int64.Parse(drLink["TargetID"].ToString())];
                         }
                         catch (Exception)
                         {
