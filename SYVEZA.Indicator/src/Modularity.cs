@@ -274,7 +274,7 @@ namespace SYVEZA.Indicator
                         if (SpecificDataQuery.GetCountOfPublicMembersOfType(row["TargetID"].ToString(), out iCountOfPubMemb))
                         {
 
-                            dWeight = (double)iCountOfPubMemb;
+                            dWeight = iCountOfPubMemb;
                         }
                         else
                         {

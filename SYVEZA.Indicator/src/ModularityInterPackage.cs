@@ -498,7 +498,7 @@ namespace SYVEZA.Indicator
             // assemblies. Example: 4 assemblies with 3 dependent pairs give 1 - 3/12 = 0.75. A
             // single assembly keeps the value 1.0.
             if (iAssemblyCount > 1)
-                dModularityIPCI = 1 - lRelationCount / (double)((iAssemblyCount - 1.0) * iAssemblyCount);
+                dModularityIPCI = 1 - lRelationCount / ((iAssemblyCount - 1.0) * iAssemblyCount);
 
             return dModularityIPCI;
 
@@ -544,7 +544,7 @@ namespace SYVEZA.Indicator
             }
             // Assemblies with no outgoing use dependency contribute 1.0 each. With zero assemblies
             // this divides 0 by 0 and returns NaN.
-            dModularityIIPUD /= (double)iAssemblyCount;
+            dModularityIIPUD /= iAssemblyCount;
             return dModularityIIPUD;
         }
 
@@ -588,7 +588,7 @@ namespace SYVEZA.Indicator
             }
 
             // With zero assemblies this division yields NaN.
-            dModularityIIPED /= (double)iAssemblyCount;
+            dModularityIIPED /= iAssemblyCount;
             return dModularityIIPED;
         }
 
@@ -715,7 +715,7 @@ namespace SYVEZA.Indicator
                 if (iProviderCount > 0)
                 {
                     //全部构件向该构件提供服务的次数除以提供服务的全部不同类型个数再除以提供服务的构件数量
-                    dLOEAssemblies[iCountAssembly] = (lTotalProvideCount / ((double)arrDistinctNodes.Count * (double)iProviderCount));
+                    dLOEAssemblies[iCountAssembly] = (lTotalProvideCount / ((double)arrDistinctNodes.Count * iProviderCount));
                 }
             }
 
@@ -725,7 +725,7 @@ namespace SYVEZA.Indicator
                 dModularityPF += dLOEAssemblies[iCount];
             }
             // Assemblies with no providers count as 1.0; with zero assemblies the average is NaN.
-            dModularityPF /= (double)iAssemblyCount;
+            dModularityPF /= iAssemblyCount;
 
             return dModularityPF;
         }
