@@ -125,7 +125,7 @@ namespace SYVEZA.CSExcel
         public bool GetFirstEmptyColumn(String strSheetName, out int iEmptyColPosition)
         {
             bool bRet = true;
-            string strTest_1_String = "";
+            string strHeader = "";
             iEmptyColPosition = 1;
 
             try
@@ -141,9 +141,9 @@ namespace SYVEZA.CSExcel
                     {
                         break;
                     }
-                    strTest_1_String = xlWorksheet.Cells[1, iCount].Value.ToString();
+                    strHeader = xlWorksheet.Cells[1, iCount].Value.ToString();
                     iCount++;
-                } while (strTest_1_String.Length != 0);
+                } while (strHeader.Length != 0);
 
                 // If headers fill columns 1 to 4, this yields 5; with A1 empty it yields 1.
                 iEmptyColPosition = iCount;
@@ -224,11 +224,11 @@ namespace SYVEZA.CSExcel
             iCount = 0;
             foreach (System.Windows.Forms.DataGridViewRow drRow in dgr.Rows)
             {
-                for (int icounts = 0; icounts < drRow.Cells.Count; icounts++)
+                for (int iCellCount = 0; iCellCount < drRow.Cells.Count; iCellCount++)
                 {
                     // Convert.ToString turns a null cell value into an empty string, so null grid
                     // cells do not throw.
-                    strContents[iCount, icounts] = Convert.ToString(drRow.Cells[icounts].Value);
+                    strContents[iCount, iCellCount] = Convert.ToString(drRow.Cells[iCellCount].Value);
                 }
 
                 iCount++;
