@@ -44,11 +44,11 @@ namespace SYVEZA.Assessment
             MsAccess.GetInstance().Open();
             ProjectStructure.GetInstance().FilterTypes = false;
             //添加产品名称
-            bool flag = ProjectVersionInfo.GetAllProducts(strUserID, ref arrProducts);
+            bool bResult = ProjectVersionInfo.GetAllProducts(strUserID, ref arrProducts);
             // When no products are returned, comboBoxProject stays empty and its SelectedItem
             // stays null. The lookup below then throws, and the catch block reports that no
             // project is stored.
-            if (flag && arrProducts.Count > 0)
+            if (bResult && arrProducts.Count > 0)
             {
                 this.comboBoxProject.Items.AddRange(arrProducts.ToArray());
                 // This raises comboBoxProject_SelectedIndexChanged, which fills comboBoxVersion
@@ -154,14 +154,14 @@ namespace SYVEZA.Assessment
                             ProjectStructure.GetInstance().ProjectID = strProjectID;
                             Modularity modularity = new Modularity(false, false);
                             double dWSMSystem = 0;
-                            bool flag = modularity.CalcSystemWSM(out dWSMSystem);
+                            bool bResult = modularity.CalcSystemWSM(out dWSMSystem);
                             // The averages use float division. For example, 40 types over 8
                             // assemblies gives "5.0000". A zero count does not throw; it gives
                             // Infinity or NaN.
                             string[] strRow = {this.comboBoxProject.SelectedItem.ToString(), 
                                       strVersion, 
                                       strProjectID,
-                                      flag? "Succeed":"Fail",
+                                      bResult? "Succeed":"Fail",
                                       ProjectStructure.GetInstance().Assemblies.Count.ToString(), 
                                       ProjectStructure.GetInstance().Types.Count.ToString(), 
                                       ProjectStructure.GetInstance().MemberDictionary.Count.ToString(),
@@ -186,11 +186,11 @@ namespace SYVEZA.Assessment
                     ProjectStructure.GetInstance().ProjectID = strProjectID;
                     Modularity modularity = new Modularity(false, false);
                     double dWSMSystem = 0;
-                    bool flag = modularity.CalcSystemWSM(out dWSMSystem);
+                    bool bResult = modularity.CalcSystemWSM(out dWSMSystem);
                     string[] strRow = {this.comboBoxProject.SelectedItem.ToString(), 
                                       this.comboBoxVersion.SelectedItem.ToString(), 
                                       strProjectID,
-                                      flag? "Succeed":"Fail",
+                                      bResult? "Succeed":"Fail",
                                       ProjectStructure.GetInstance().Assemblies.Count.ToString(),
                                       ProjectStructure.GetInstance().Types.Count.ToString(), 
                                       ProjectStructure.GetInstance().MemberDictionary.Count.ToString(),
@@ -223,8 +223,8 @@ namespace SYVEZA.Assessment
         {
             this.comboBoxVersion.Items.Clear();
             //获取当前工程名字下所有版本
-            bool flag = ProjectVersionInfo.GetVersionsByProject(strUserID, this.comboBoxProject.SelectedItem.ToString(), ref arrVersions);
-            if (flag && arrVersions.Count > 0)
+            bool bResult = ProjectVersionInfo.GetVersionsByProject(strUserID, this.comboBoxProject.SelectedItem.ToString(), ref arrVersions);
+            if (bResult && arrVersions.Count > 0)
             {
                 this.comboBoxVersion.Items.AddRange(arrVersions.ToArray());
                 this.comboBoxVersion.Items.Add("ALL");
@@ -317,15 +317,15 @@ namespace SYVEZA.Assessment
             {
                 ProjectStructure.GetInstance().ProjectID = strProjectID;
                 Modularity modularity = new Modularity(false, false);
-                ArrayList arrDITNodes = new ArrayList();
+                ArrayList arrDITNodes;
                 modularity.CalcDITNode(out arrDITNodes);
                 // DITS is the whole-system value derived from the DIT nodes collected just above.
                 // It is stored as an integer.
-                int dDITS = modularity.GetDITOfWholeSystem(arrDITNodes);
+                int iDITS = modularity.GetDITOfWholeSystem(arrDITNodes);
                 string[] strRow = {this.comboBoxProject.SelectedItem.ToString(), 
                                       strVersion, 
                                       strProjectID,
-                                      dDITS.ToString()};
+                                      iDITS.ToString()};
                 dt.Rows.Add(strRow);
             }
         }
@@ -380,33 +380,29 @@ namespace SYVEZA.Assessment
                 ProjectStructure.GetInstance().ProjectID = strProjectID;
                 Modularity modularity = new Modularity();
                 double dCa = 0;
-                ArrayList arrCaCe = new ArrayList();
-                bool flag = false;
-                flag = modularity.CalcAfferentCouplings(out arrCaCe);
-                foreach (AssemblyDependency
-                        ad in arrCaCe)
+                ArrayList arrCa;
+                bool bCaResult = modularity.CalcAfferentCouplings(out arrCa);
+                foreach (AssemblyDependency ad in arrCa)
                 {
                     dCa += ad.iCountOfDependency;
                 }
                 // Ca is the mean dependency count. For example, counts 3, 5 and 1 give 9 / 3 =
                 // "3.0000".
-                dCa /= arrCaCe.Count;
+                dCa /= arrCa.Count;
                 double dCe = 0;
-                ArrayList arrCE = new ArrayList();
-                bool flag2 = false;
-                flag2 = modularity.CalcEfferentCouplings(out arrCE);
-                foreach (AssemblyDependency
-                       ad in arrCE)
+                ArrayList arrCe;
+                bool bCeResult = modularity.CalcEfferentCouplings(out arrCe);
+                foreach (AssemblyDependency ad in arrCe)
                 {
                     dCe += ad.iCountOfDependency;
                 }
-                dCe /= arrCE.Count;
+                dCe /= arrCe.Count;
                 string[] strRow = {this.comboBoxProject.SelectedItem.ToString(), 
                                       strVersion, 
                                       strProjectID,
-                                      flag? "Succeed":"Fail",
+                                      bCaResult? "Succeed":"Fail",
                                       dCa.ToString("F4"),
-                                      flag2? "Succeed":"Fail",
+                                      bCeResult? "Succeed":"Fail",
                                       dCe.ToString("f4")};
                 dt.Rows.Add(strRow);
             }
@@ -582,11 +578,11 @@ namespace SYVEZA.Assessment
                         ModularityInterPackage mip = new ModularityInterPackage();
                         //System-wise WSM
                         double dWSMSystem = 0;
-                        bool flag = modularity.CalcSystemWSM(out dWSMSystem);
+                        bool bResult = modularity.CalcSystemWSM(out dWSMSystem);
                         contents[iRowNo, 0] = this.comboBoxProject.SelectedItem.ToString();
                         contents[iRowNo, 1] = strVersion;
                         contents[iRowNo, 2] = strProjectID;
-                        contents[iRowNo, 3] = flag ? "Succeed" : "Fail";
+                        contents[iRowNo, 3] = bResult ? "Succeed" : "Fail";
                         contents[iRowNo, 4] = ProjectStructure.GetInstance().Assemblies.Count.ToString();
                         contents[iRowNo, 5] = ProjectStructure.GetInstance().Types.Count.ToString();
                         contents[iRowNo, 6] = ProjectStructure.GetInstance().MemberDictionary.Count.ToString();
