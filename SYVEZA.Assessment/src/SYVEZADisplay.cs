@@ -519,9 +519,7 @@ namespace SYVEZA.Assessment
             // A new brush is created on every row paint, using the header text color.
             using (SolidBrush b = new SolidBrush(this.dataGridView.RowHeadersDefaultCellStyle.ForeColor))
             {
-                int index = 0;
-                index = e.RowIndex + 1;
-                String rowNumber = index.ToString();
+                String rowNumber = (e.RowIndex + 1).ToString();
                 e.Graphics.DrawString(rowNumber, e.InheritedRowStyle.Font ?? this.dataGridView.Font, b, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
             }
         }
@@ -559,9 +557,9 @@ namespace SYVEZA.Assessment
                                         SystemMetric.IIPED.ToString(),
                                         SystemMetric.PF.ToString(),
                                         SystemMetric.IIPUE.ToString() };
-                // The array has 17 columns, one for each header above, in the same order. Rows for
+                // The array has one column for each header above, in the same order. Rows for
                 // versions without a project ID are never filled and remain null.
-                string[,] contents = new string[arrVersions.Count, 17];
+                string[,] contents = new string[arrVersions.Count, headers.Length];
 
                 int iRowNo = 0;
                 foreach (string strVersion in arrVersions)
