@@ -57,13 +57,10 @@ namespace SYVEZA.CommitParser
             {
 
        
-                int ind = 0;
-           
                 // Row numbers shown in the header are one-based: row index 0 is drawn as 1.
-                ind = e.RowIndex + 1;
-                string t = ind.ToString();
+                string rowNumber = (e.RowIndex + 1).ToString();
                 // The 15 and 5 pixel offsets place the number inside the row header.
-                e.Graphics.DrawString(t, e.InheritedRowStyle.Font ?? this.dataGridRootFolders.Font, b, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
+                e.Graphics.DrawString(rowNumber, e.InheritedRowStyle.Font ?? this.dataGridRootFolders.Font, b, e.RowBounds.Location.X + 15, e.RowBounds.Location.Y + 5);
             }
         }
 

@@ -630,7 +630,7 @@ namespace SYVEZA.CommitParser
                 foreach (CommitFileChange cfc in cr.FileList)
                 {
                     // Only added entries can mark a tag creation.
-                    if ((int)cfc.FileAction != (int)CommitFileActionEnum.Added)
+                    if (cfc.FileAction != CommitFileActionEnum.Added)
                         continue;
 
                     // The path must start with "/tags/". A tags folder deeper in the tree does not
@@ -700,7 +700,7 @@ namespace SYVEZA.CommitParser
                     // ".csproj".
                     if (cfc.FilePath.ToLower().LastIndexOf(".csproj") == cfc.FilePath.Length - ".csproj".Length)
                     {
-                        if ((int)cfc.FileAction == (int)CommitFileActionEnum.Added)
+                        if (cfc.FileAction == CommitFileActionEnum.Added)
                         {
                             mrd.CountComponentAddition += 1;
                             arrAddedAssemblies.Add(strAssemblyFolder);
@@ -719,7 +719,7 @@ namespace SYVEZA.CommitParser
                     else
                     {
                         bool bIsCount = false;
-                        if ((int)cfc.FileAction == (int)CommitFileActionEnum.Added)
+                        if (cfc.FileAction == CommitFileActionEnum.Added)
                         {
                             mrd.CountFileAddition += 1;
                             // A file added inside an assembly whose .csproj was added earlier in
@@ -800,7 +800,7 @@ namespace SYVEZA.CommitParser
 
                     if (cfc.FilePath.ToLower().LastIndexOf(".csproj") == cfc.FilePath.Length - ".csproj".Length)
                     {
-                        if ((int)cfc.FileAction == (int)CommitFileActionEnum.Added)
+                        if (cfc.FileAction == CommitFileActionEnum.Added)
                         {
                             mrd.CountComponentAddition += 1;
                             arrAddedAssemblies.Add(strAssemblyFolder);
@@ -823,7 +823,7 @@ namespace SYVEZA.CommitParser
                     else if (cfc.FilePath.ToLower().LastIndexOf(".cs") == cfc.FilePath.Length - ".cs".Length)
                     {
                         bool bIsCount = false;
-                        if ((int)cfc.FileAction == (int)CommitFileActionEnum.Added)
+                        if (cfc.FileAction == CommitFileActionEnum.Added)
                         {
                             mrd.CountFileAddition += 1;
                             if (!arrAddedAssemblies.Contains(strAssemblyFolder))
