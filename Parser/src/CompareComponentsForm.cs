@@ -346,9 +346,9 @@ namespace Parser
                 }
             }
             // Labels and full paths are filled only after all rows have been collected.
-            // handeLinkFields turns the id text held in the label fields into real labels, so it
+            // handleLinkFields turns the id text held in the label fields into real labels, so it
             // must run exactly once per list.
-            handeLinkFields(ref linksL);
+            handleLinkFields(ref linksL);
 
             foreach (DataGridViewRow dataGridRow in nodesGridViewR.Rows)
             {
@@ -362,7 +362,7 @@ namespace Parser
 
                 }
             }
-            handeLinkFields(ref linksR);
+            handleLinkFields(ref linksR);
 
             // The exceptions from this pass are links of the right side that matched more than one
             // left link, so they go to exceptionRLinks and are shown under the right grid.
@@ -548,27 +548,27 @@ namespace Parser
         /// linkMappingHash. Categories are matched by exact string. For example, {calls, uses}
         /// against {calls} gives calls unmarked and uses marked different.
         /// </summary>
-        private void setDifferentCategories(DataGridLink compareLink1, ref List<LinkCategory> linksToDisplay)
+        private void setDifferentCategories(DataGridLink compareLink, ref List<LinkCategory> linksToDisplay)
         {
 
-            List<string> categories1 = getTheCategoriesFromDatabase(compareLink1.linkId);
-            List<string> categories2 = getTheCategoriesFromDatabase(linkMappingHash[compareLink1.linkId]);
+            List<string> categories1 = getTheCategoriesFromDatabase(compareLink.linkId);
+            List<string> categories2 = getTheCategoriesFromDatabase(linkMappingHash[compareLink.linkId]);
 
             LinkCategory differentCategory;
             LinkCategory category;
-            foreach (var compareLink in categories1)
+            foreach (var categoryName in categories1)
             {
-                if (!categories2.Any(item => item == compareLink))
+                if (!categories2.Any(item => item == categoryName))
                 {
                     differentCategory = new LinkCategory();
                     differentCategory.different = true;
-                    differentCategory.category = compareLink;
+                    differentCategory.category = categoryName;
                     linksToDisplay.Add(differentCategory);
                 }
                 else
                 {
                     category = new LinkCategory();
-                    category.category = compareLink;
+                    category.category = categoryName;
                     linksToDisplay.Add(category);
                 }
             }
@@ -782,7 +782,6 @@ namespace Parser
         /// </summary>
         private void compareDataGridLinks(ref List<DataGridLink> dataGridLinks1, List<DataGridLink> dataGridLinks2, ref List<DataGridLink> exceptionLinks)
         {
-            int link11 = 0;
             foreach (var dataGridLink in dataGridLinks1)
             {
                 var index = dataGridLinks2.FindIndex(item =>
@@ -791,17 +790,17 @@ namespace Parser
 
                 if (index != -1)
                 {
-                    var dataGridLink1 = dataGridLinks2.ElementAt(index);
+                    var matchingLink = dataGridLinks2.ElementAt(index);
 
-                    if (!linkMappingHash.ContainsKey(dataGridLink1.linkId))
+                    if (!linkMappingHash.ContainsKey(matchingLink.linkId))
                     {
-                        linkMappingHash.Add(dataGridLink1.linkId, dataGridLink.linkId);
+                        linkMappingHash.Add(matchingLink.linkId, dataGridLink.linkId);
                     }
                     else
                     {
-                        if (!exceptionLinks.Contains(dataGridLink1))
+                        if (!exceptionLinks.Contains(matchingLink))
                         {
-                            exceptionLinks.Add(dataGridLink1);
+                            exceptionLinks.Add(matchingLink);
                         }
                     }
 
@@ -809,7 +808,7 @@ namespace Parser
                     // Dictionary.Add throw.
                     if (!linkMappingHash.ContainsKey(dataGridLink.linkId))
                     {
-                        linkMappingHash.Add(dataGridLink.linkId, dataGridLink1.linkId);
+                        linkMappingHash.Add(dataGridLink.linkId, matchingLink.linkId);
                     }
                 }
 
@@ -817,7 +816,6 @@ namespace Parser
                 {
                     dataGridLink.different = true;
                 }
-                link11++;
             }
         }
 
@@ -834,7 +832,7 @@ namespace Parser
          * links can not  be compared  only by their lables 
          * because having link labeled say "references" is not unique
          */
-        private void handeLinkFields(ref List<DataGridLink> links)
+        private void handleLinkFields(ref List<DataGridLink> links)
         {
             foreach (var link in links)
             {
