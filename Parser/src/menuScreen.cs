@@ -237,8 +237,6 @@ namespace Parser
                 if (((TreeNodeInformation)parentTreeNode.Nodes[0].Tag).isDummy)
                 {
                     parentTreeNode.Nodes.RemoveAt(0); //remove the dummy node
-                    
-                    string itemType = parentTreeNode.Tag.ToString();
                 }
                 treeViewDispatcher(parentTreeNode);
             }
@@ -313,7 +311,7 @@ namespace Parser
                         TreeNode newTreeNode = new TreeNode();
                         newTreeNode.ContextMenuStrip = this.compareMenuStrip;
                         newTreeNode.Text = row["Label"].ToString();
-                        newInformation.databaseId = Convert.ToInt32(row["NodeId"].ToString()); ;
+                        newInformation.databaseId = Convert.ToInt32(row["NodeId"].ToString());
                         newInformation.itemType = "Assembly";
                         newInformation.projectName = nodeInformation.projectName;
                         newInformation.version = nodeInformation.version;
@@ -681,19 +679,19 @@ namespace Parser
             StaticDatabaseHandler.databaseHandler.queryAndFillDataset(sqlQuery);
             DataTable tables = StaticDatabaseHandler.databaseHandler.dataSet.Tables[0];
             IEnumerable<DataRow> temporaryTableRow = tables.AsEnumerable();
-            List<DeleteNodeInformation> deleteNodeIfnormationList = new List<DeleteNodeInformation>();
+            List<DeleteNodeInformation> deleteNodeInformationList = new List<DeleteNodeInformation>();
             
             foreach(DataRow temporaryRow in temporaryTableRow){
                 DeleteNodeInformation deleteNodeInformation = new DeleteNodeInformation();
                 deleteNodeInformation.id = Convert.ToInt32(temporaryRow["ID"].ToString());
                 deleteNodeInformation.tableName = Mapper.mappingHash[temporaryRow["Kind"]].ToString();
-                deleteNodeIfnormationList.Add(deleteNodeInformation);
+                deleteNodeInformationList.Add(deleteNodeInformation);
             }
             
             StaticDatabaseHandler.databaseHandler.closeDatabaseConnection();
             StaticDatabaseHandler.databaseHandler.openDatabaseConnection();
             
-            foreach (DeleteNodeInformation deleteNodeInformation in deleteNodeIfnormationList)
+            foreach (DeleteNodeInformation deleteNodeInformation in deleteNodeInformationList)
             {
                 sqlQuery = string.Format("DELETE FROM {0} WHERE {0}.nodeID={1}",deleteNodeInformation.tableName, deleteNodeInformation.id);
                 StaticDatabaseHandler.databaseHandler.query(sqlQuery);
@@ -815,8 +813,8 @@ namespace Parser
             CompareComponentInformation compareComponentInformation = new CompareComponentInformation();
             if (ProgramInfo.clickedToolStripMenuInformation.compareSingle)
             {
-                int rightId = getIdFromFullPath(ProgramInfo.clickedToolStripMenuInformation.projectId, ProgramInfo.clickedToolStripMenuInformation.fullPath);
-                label = getLabelFromDatabaseId(rightId);
+                int leftId = getIdFromFullPath(ProgramInfo.clickedToolStripMenuInformation.projectId, ProgramInfo.clickedToolStripMenuInformation.fullPath);
+                label = getLabelFromDatabaseId(leftId);
                 compareComponentInformation.fullPath = ProgramInfo.clickedToolStripMenuInformation.fullPath;
             }
             else
@@ -825,16 +823,16 @@ namespace Parser
                 label = "Multiple";
             }
             
-            Project projectNameInformationRight = getProjectNameAndInformationFromId(ProgramInfo.clickedToolStripMenuInformation.projectId);
-            Project projectNameInformationLeft = getProjectNameAndInformationFromId(ProgramInfo.clickedToolStripMenuInformation.compareProjectId);
-            compareComponentInformation.leftVersion = projectNameInformationRight.version;
-            compareComponentInformation.rightVersion = projectNameInformationLeft.version;
-            compareComponentInformation.projectName = projectNameInformationRight.name;
+            Project projectNameInformationLeft = getProjectNameAndInformationFromId(ProgramInfo.clickedToolStripMenuInformation.projectId);
+            Project projectNameInformationRight = getProjectNameAndInformationFromId(ProgramInfo.clickedToolStripMenuInformation.compareProjectId);
+            compareComponentInformation.leftVersion = projectNameInformationLeft.version;
+            compareComponentInformation.rightVersion = projectNameInformationRight.version;
+            compareComponentInformation.projectName = projectNameInformationLeft.name;
             compareComponentInformation.compareType = ProgramInfo.clickedToolStripMenuInformation.compareTypes.ElementAt(0).ToString();
             ProgramInfo.clickedToolStripMenuInformation.compareComponentInformation = compareComponentInformation;
            
             Form versionDiffForm = new CompareComponentsForm();
-            openFormInPanel(versionDiffForm, ProgramInfo.clickedToolStripMenuInformation.compareTypes.ElementAt(0).ToString()+","+projectNameInformationRight.name+"," + label+" ("+projectNameInformationRight.version+"|"+projectNameInformationLeft.version+" )");
+            openFormInPanel(versionDiffForm, ProgramInfo.clickedToolStripMenuInformation.compareTypes.ElementAt(0).ToString()+","+projectNameInformationLeft.name+"," + label+" ("+projectNameInformationLeft.version+"|"+projectNameInformationRight.version+" )");
         }
 
         private void dispatchWithType(string type,int projectId)
